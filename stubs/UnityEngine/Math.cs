@@ -57,7 +57,7 @@ namespace UnityEngine
 		}
 		public override bool Equals(object o) { return o is Vector3 v && this == v; }
 		public override int GetHashCode() { return x.GetHashCode() ^ y.GetHashCode() ^ z.GetHashCode(); }
-		public override string ToString() { return string.Format("({0:0.00}, {1:0.00}, {2:0.00})", x, y, z); }
+		public override string ToString() { return string.Format("({0:0.00}, {1:0.00}, {2:0.00})", x + 0f == 0 ? 0f : x, y == 0 ? 0f : y, z == 0 ? 0f : z); }
 	}
 
 	public struct Quaternion

@@ -89,6 +89,11 @@ namespace UnityEngine
 			return default(T);
 		}
 
+		public T[] GetComponents<T>()
+		{
+			return components.FindAll(c => !c.destroyed && c is T).ConvertAll(c => (T)(object)c).ToArray();
+		}
+
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
 		public Component AddComponent(Type type)

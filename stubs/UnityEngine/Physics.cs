@@ -23,7 +23,7 @@ namespace UnityEngine
 		internal bool Live { get { return !destroyed && enabled && gameObject.activeInHierarchy; } }
 
 		/// <summary>The axis-aligned world box around this collider.</summary>
-		internal void Bounds(out Vector3 min, out Vector3 max)
+		internal virtual void Bounds(out Vector3 min, out Vector3 max)
 		{
 			min = new Vector3(float.MaxValue, float.MaxValue, float.MaxValue);
 			max = -min;
@@ -82,6 +82,14 @@ namespace UnityEngine
 		public Vector3 velocity { get; private set; }
 		internal override Vector3 Center { get { return center; } }
 		internal override Vector3 Size { get { return new Vector3(radius * 2, height, radius * 2); } }
+
+		/// <summary>The capsule stays upright whichever way its object turns.</summary>
+		internal override void Bounds(out Vector3 min, out Vector3 max)
+		{
+			Vector3 c = transform.TransformPoint(center);
+			min = c - Size / 2;
+			max = c + Size / 2;
+		}
 
 		public void Move(Vector3 motion)
 		{
