@@ -56,6 +56,27 @@ public static class Level
 		return go;
 	}
 
+	/// <summary>An item lying in the level, picked up by the action button.</summary>
+	static void Take(string name, Vector3 position, ItemTypes.InventoryItemType type, ItemTypes.InventoryItemType combine, ItemTypes.InventoryItemType result)
+	{
+		GameObject go = Box(name, null, position, new Vector3(0.5f, 0.4f, 0.2f), false, 8);
+		go.tag = "TakeObject";
+		ItemTypes item = go.AddComponent<ItemTypes>();
+		item.itemType = type;
+		item.combineItem = combine;
+		item.resultItem = result;
+	}
+
+	static void Record(string name, Vector3 position, RecordTypes.RecordType type, GameObject notice, AudioSource music)
+	{
+		RecordEntry entry = Box(name, null, position, new Vector3(1, 3, 1), true).AddComponent<RecordEntry>();
+		entry.recordType = type;
+		entry.book = Clip("book");
+		entry.fonMusic = music;
+		entry.text_book = notice;
+		entry.text = notice.GetComponent<Text>();
+	}
+
 	static AudioClip Clip(string name) { return new AudioClip { name = name }; }
 
 	public static void Build()
@@ -93,7 +114,7 @@ public static class Level
 		UIControl ui = Make("UI", null, Vector3.zero, typeof(AudioSource)).AddComponent<UIControl>();
 		GameObject actionBtn = UiButton("ActionButton", hud, -4, 1, () => ui.TakeOrActiveObject());
 		actionBtn.SetActive(false);
-		GameObject inventoryBtn = UiButton("InventoryButton", hud, 560, 300, () => { });
+		GameObject inventoryBtn = UiButton("InventoryButton", hud, 560, 300, () => ui.OpenInventory());
 		GameObject lightBtn = UiButton("LightButton", hud, 560, 150, () => ui.LightFlairOn());
 
 		MoveController move = player.AddComponent<MoveController>();
@@ -136,6 +157,47 @@ public static class Level
 		ui.ads = lang;
 		ui.spider = Make("spider", null, Vector3.zero);
 		ui.spider.SetActive(false);
+
+		// The inventory: child 0 the items, child 1 the combine tip and error, child 2 the journal page.
+		GameObject inventory = Ui("Inventory", hud, 0, 0, 1200, 700, typeof(Image));
+		inventory.tag = "Inventory";
+		InventoryControl items = inventory.AddComponent<InventoryControl>();
+		items.itemParent = Ui("Items", inventory.transform, 0, 0, 1200, 700).transform;
+		items.helpTips = Ui("Tips", inventory.transform, 0, -300, 600, 60);
+		Ui("CombineTip", items.helpTips.transform, 0, 0, 600, 60, typeof(Text)).SetActive(false);
+		Ui("CombineError", items.helpTips.transform, 0, 0, 600, 60, typeof(Text)).SetActive(false);
+		GameObject journal = Ui("Journal", inventory.transform, 0, 0, 1200, 700);
+		RegistryContol registry = journal.AddComponent<RegistryContol>();
+		registry.recordsParent = Ui("Content", Ui("Records", journal.transform, -350, 100, 400, 400).transform, 0, 0, 400, 0);
+		registry.descriptionParent = Ui("Descriptions", journal.transform, 250, 0, 600, 400);
+		registry.descriptionScrollBar = Ui("Scrollbar", journal.transform, 560, 0, 20, 400, typeof(Scrollbar));
+		journal.SetActive(false);
+		items.registryPage = journal;
+		items.iconPositions = Enumerable.Range(0, 8).Select(i => Ui("Slot" + i, inventory.transform, -500 + 110 * i, 250, 100, 100).transform).ToArray();
+		items.activeGlow = Ui("Glow", inventory.transform, -500, 250, 110, 110, typeof(Image));
+		items.inventoryBtn = UiButton("InventoryPage", inventory.transform, -300, 320, () => items.ChangePage());
+		items.inventoryBtn.GetComponent<Button>().interactable = false;
+		items.registryBtn = UiButton("JournalPage", inventory.transform, -150, 320, () => items.ChangePage());
+		items.closeBtn = UiButton("CloseInventory", inventory.transform, 550, 300, () => ui.CloseInventory());
+		inventory.SetActive(false);
+		pointer.inventoryControl = items;
+		ui.inventory = inventory;
+		ui.inventoryControl = items;
+		ui.close_int = items;
+		ui.open_inventory_sound = new[] { Clip("inventory_open"), Clip("inventory_close") };
+
+		// Just right of the cupboard, in a row along a 20-degree turn (the action button stays up while the
+		// crosshair slides off the cupboard onto them): two items that combine into a casket, then one
+		// that combines with nothing.
+		Take("book", Spawn + new Vector3(0.75f, 0.6f, 2.2f), ItemTypes.InventoryItemType.book, ItemTypes.InventoryItemType.scroll, ItemTypes.InventoryItemType.casket);
+		Take("scroll", Spawn + new Vector3(0.95f, 0.6f, 2.6f), ItemTypes.InventoryItemType.scroll, ItemTypes.InventoryItemType.book, ItemTypes.InventoryItemType.casket);
+		Take("key", Spawn + new Vector3(1.1f, 0.6f, 3f), ItemTypes.InventoryItemType.keyRoom, ItemTypes.InventoryItemType.none, ItemTypes.InventoryItemType.none);
+
+		// Two journal records to the left of the spawn, and the notice they show.
+		GameObject notice = Ui("RecordNotice", hud, 0, 200, 600, 60, typeof(Text));
+		notice.SetActive(false);
+		Record("record_panel", Spawn + new Vector3(-2f, 0, 0), RecordTypes.RecordType.Door_panel_train, notice, ui.fonMusic);
+		Record("record_casket", Spawn + new Vector3(-4f, 0, 0), RecordTypes.RecordType.train_shatulka, notice, ui.fonMusic);
 
 		// In reach straight ahead of the spawn, and to its right.
 		Active("cupboard", Spawn + new Vector3(0, 0.6f, 2.5f), Vector3.one, typeof(Animation));

@@ -135,12 +135,4 @@ namespace UnityEngine
 	{
 		public string text = "";
 	}
-
-	public static class Resources
-	{
-		public static Object Load(string path, Type systemTypeInstance)
-		{
-			throw new NotImplementedException("Resources.Load comes with the prefabs");
-		}
-	}
 }

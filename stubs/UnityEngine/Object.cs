@@ -32,7 +32,7 @@ namespace UnityEngine
 		/// <summary>Done at the end of the frame.</summary>
 		public static void Destroy(Object obj) { Scene.QueueDestroy(obj); }
 
-		public static T Instantiate<T>(T original) where T : Object { return Scene.Instantiate(original); }
+		public static T Instantiate<T>(T original) where T : Object { return Copier.Instantiate(original); }
 
 		public static T FindObjectOfType<T>() where T : Object
 		{

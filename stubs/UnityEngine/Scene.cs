@@ -69,7 +69,7 @@ namespace UnityEngine
 			if (!loading && c.gameObject.activeInHierarchy) Wake(c);
 		}
 
-		static void Subtree(GameObject go, List<GameObject> into)
+		internal static void Subtree(GameObject go, List<GameObject> into)
 		{
 			into.Add(go);
 			foreach (Transform child in go.transform.children.ToArray()) Subtree(child.gameObject, into);
@@ -201,14 +201,20 @@ namespace UnityEngine
 			try { builders[index](); }
 			finally { loading = false; }
 			foreach (GameObject go in objects.ToArray())
+				if (go.transform.parent is null) WakeTree(go);
+		}
+
+		/// <summary>Awake and OnEnable for what is shown of a tree made while waking was held back.</summary>
+		internal static void WakeTree(GameObject root)
+		{
+			List<GameObject> all = new List<GameObject>();
+			Subtree(root, all);
+			foreach (GameObject go in all)
 				if (go.activeInHierarchy)
 					foreach (Component c in go.components.ToArray()) Wake(c);
 		}
 
-		internal static T Instantiate<T>(T original) where T : Object
-		{
-			throw new NotImplementedException("Instantiate comes with the prefabs");
-		}
+		internal static void Unregister(GameObject go) { objects.Remove(go); }
 	}
 
 	/// <summary>What the console host and the tests use to play Unity's part.</summary>

@@ -9,9 +9,18 @@ namespace UnityEngine.Events
 
 	public class UnityEvent
 	{
-		readonly List<UnityAction> listeners = new List<UnityAction>();
+		internal List<UnityAction> listeners = new List<UnityAction>();
+		internal List<(GameObject target, string method, object argument)> persistent = new List<(GameObject, string, object)>();
 		public void AddListener(UnityAction call) { listeners.Add(call); }
-		public void Invoke() { foreach (UnityAction a in listeners.ToArray()) a(); }
+
+		/// <summary>A call saved with the scene or prefab: the method by name on the target object's scripts.</summary>
+		public void AddPersistentListener(GameObject target, string method, object argument = null) { persistent.Add((target, method, argument)); }
+
+		public void Invoke()
+		{
+			foreach ((GameObject target, string method, object argument) in persistent.ToArray()) target.SendMessage(method, argument);
+			foreach (UnityAction a in listeners.ToArray()) a();
+		}
 	}
 }
 
