@@ -77,6 +77,27 @@ public static class Level
 		entry.text = notice.GetComponent<Text>();
 	}
 
+	/// <summary>
+	/// An object of the ring around the spawn: 2.5 units from the player's camera, turned to face it,
+	/// in the direction of a yaw and a pitch (positive looks down), as the view drags reach them.
+	/// </summary>
+	static GameObject Ring(string name, float yaw, float pitch, params Type[] types)
+	{
+		Vector3 look = Quaternion.Euler(pitch, yaw, 0) * Vector3.forward;
+		GameObject go = Active(name, Spawn + new Vector3(0, 0.6f, 0) + look * 2.5f, new Vector3(0.8f, 0.8f, 0.8f), types);
+		go.transform.rotation = Quaternion.LookRotation(look);
+		return go;
+	}
+
+	static trains_doors Door(string name, float yaw, float pitch, bool blocked = false)
+	{
+		trains_doors door = Ring(name, yaw, pitch, typeof(trains_doors), typeof(Animator), typeof(AudioSource)).GetComponent<trains_doors>();
+		door.locked_now = blocked;
+		door.opened = Clip("door_open");
+		door.close = Clip("door_close");
+		return door;
+	}
+
 	static AudioClip Clip(string name) { return new AudioClip { name = name }; }
 
 	public static void Build()
@@ -192,6 +213,10 @@ public static class Level
 		Take("book", Spawn + new Vector3(0.75f, 0.6f, 2.2f), ItemTypes.InventoryItemType.book, ItemTypes.InventoryItemType.scroll, ItemTypes.InventoryItemType.casket);
 		Take("scroll", Spawn + new Vector3(0.95f, 0.6f, 2.6f), ItemTypes.InventoryItemType.scroll, ItemTypes.InventoryItemType.book, ItemTypes.InventoryItemType.casket);
 		Take("key", Spawn + new Vector3(1.1f, 0.6f, 3f), ItemTypes.InventoryItemType.keyRoom, ItemTypes.InventoryItemType.none, ItemTypes.InventoryItemType.none);
+		// Further along the same line, the keys that the objects of the ring need.
+		ItemTypes.InventoryItemType[] keys = { ItemTypes.InventoryItemType.keyCasket, ItemTypes.InventoryItemType.train_key_101, ItemTypes.InventoryItemType.train_key_102, ItemTypes.InventoryItemType.train_key_103 };
+		for (int i = 0; i < keys.Length; i++)
+			Take(keys[i].ToString(), Spawn + new Vector3(1.24f + 0.145f * i, 0.6f, 3.4f + 0.4f * i), keys[i], ItemTypes.InventoryItemType.none, ItemTypes.InventoryItemType.none);
 
 		// Two journal records to the left of the spawn, and the notice they show.
 		GameObject notice = Ui("RecordNotice", hud, 0, 200, 600, 60, typeof(Text));
@@ -199,8 +224,163 @@ public static class Level
 		Record("record_panel", Spawn + new Vector3(-2f, 0, 0), RecordTypes.RecordType.Door_panel_train, notice, ui.fonMusic);
 		Record("record_casket", Spawn + new Vector3(-4f, 0, 0), RecordTypes.RecordType.train_shatulka, notice, ui.fonMusic);
 
-		// In reach straight ahead of the spawn, and to its right.
-		Active("cupboard", Spawn + new Vector3(0, 0.6f, 2.5f), Vector3.one, typeof(Animation));
-		Active("crate", Spawn + new Vector3(2.5f, 0.6f, 0), Vector3.one);
+		// In reach straight ahead of the spawn, and to its right; the rest of the ring around the spawn.
+		ActiveObject cupboard = Active("cupboard", Spawn + new Vector3(0, 0.6f, 2.5f), Vector3.one, typeof(Animation)).GetComponent<ActiveObject>();
+		ActiveObject crate = Active("crate", Spawn + new Vector3(2.5f, 0.6f, 0), Vector3.one).GetComponent<ActiveObject>();
+		cupboard.activationType = ActiveObject.ActivationType.PlayAnimation;
+		cupboard.itemForActivation = ItemTypes.InventoryItemType.keyRoom;
+		crate.activationType = ActiveObject.ActivationType.HideObject;
+		crate.itemForActivation = ItemTypes.InventoryItemType.train_key_103;
+		ActiveObject chest = Ring("chest_lock", 180, 30).GetComponent<ActiveObject>();
+		chest.transform.SetParent(Make("chest", null, chest.transform.position, typeof(Animation)).transform);
+		chest.activationType = ActiveObject.ActivationType.PlayParentAnimation;
+		chest.itemForActivation = ItemTypes.InventoryItemType.keyCasket;
+		ActiveObject barrel = Ring("barrel", 210, 30).GetComponent<ActiveObject>();
+		barrel.activationType = ActiveObject.ActivationType.DestroyObject;
+		barrel.itemForActivation = ItemTypes.InventoryItemType.train_key_102;
+
+		// The train doors; door_104 is blocked. train_door_01 is opened by its key.
+		Door("door_train_enter", 60, 0);
+		Door("door_102", 120, 0);
+		Door("door_103", 150, 0);
+		Door("door_104", 180, 0, true);
+		Door("door_106", 210, 0).gameObject.AddComponent<UnityEngine.AI.NavMeshObstacle>();
+		Door("door_train_in_01", 240, 0);
+		Door("door_train_in_02", 270, 0);
+		Door("door_train_in_03", 300, 0);
+		trains_doors trainDoor = Door("train_door_01", 330, 0, true);
+		trainDoor.gameObject.AddComponent<UnityEngine.AI.NavMeshObstacle>();
+		trainDoor.GetComponent<ActiveObject>().activationType = ActiveObject.ActivationType.OpenDoor;
+		trainDoor.GetComponent<ActiveObject>().itemForActivation = ItemTypes.InventoryItemType.train_key_101;
+
+		// The drawers, closed, and the key their code shows.
+		foreach ((string name, float yaw) in new[] { ("tumba_01", 0f), ("tumba_02", 30f), ("tumba_03", 60f) }) Door(name, yaw, 30).locked = true;
+		GameObject key = Ring("key_class_room", 150, 30, typeof(tumba), typeof(ItemTypes));
+		pointer.tumba = key.GetComponent<tumba>();
+		pointer.tumba.numbs = new int[5];
+		pointer.tumba.key = key;
+		pointer.tumba.inventoryControl = items;
+		key.GetComponent<ItemTypes>().itemType = ItemTypes.InventoryItemType.key_school;
+		key.SetActive(false);
+
+		// The lever panel and its view.
+		Ring("main_shit", 0, -30);
+		pointer.shit = Make("ShitView", null, new Vector3(0, 300, 0));
+		pointer.shit.SetActive(false);
+
+		// The casket and its view: the sliding-tile panel of pwin, whose back button leads out.
+		Ring("train_shkatulka", 90, 30);
+		GameObject casket = Make("CasketView", null, new Vector3(0, 400, 0));
+		pointer.Shkatulka = casket;
+		pointer.UIPlayer = hud.gameObject;
+		pointer.UICamShkatulka = Make("CasketCamera", casket.transform, new Vector3(0, 0, -5), typeof(Camera)).GetComponent<Camera>();
+		pointer.UICamShkatulka.enabled = false;
+		pwin tiles = casket.AddComponent<pwin>();
+		tiles.player = player;
+		tiles.ui = hud.gameObject;
+		tiles.panel = casket;
+		tiles.ui_camera = pointer.UICamShkatulka;
+		tiles.PlayerCam = pointer.PlayerCam;
+		tiles.inventoryControl = items;
+		tiles.ads = lang;
+		tiles.fonMusic = ui.fonMusic;
+		tiles.Take_key = Clip("take_key");
+		tiles.pyatnashki = Host.Find("train_shkatulka");
+		casket.AddComponent<ItemTypes>().itemType = ItemTypes.InventoryItemType.train_key_105;
+		Transform board = Ui("Board", casket.transform, 0, 0, 300, 300).transform;
+		board.localScale = new Vector3(0.02f, 0.02f, 0.02f);
+		// Three and six are one cell down from their places: tapping three, then six, solves it.
+		GameObject[] tile = new GameObject[8];
+		string[] names = { "one", "two", "three", "four", "five", "six", "seven", "eight" };
+		for (int i = 0; i < 8; i++)
+		{
+			int cell = new[] { 0, 1, 5, 3, 4, 8, 6, 7 }[i];
+			tile[i] = Ui(names[i], board, -100 + 100 * (cell % 3), 100 - 100 * (cell / 3), 100, 100, typeof(Image), typeof(Button), typeof(BoxCollider));
+			tile[i].GetComponent<BoxCollider>().size = new Vector3(90, 90, 10);
+			pyatnashki_01 step = tile[i].AddComponent<pyatnashki_01>();
+			tile[i].GetComponent<Button>().onClick.AddListener(() => step.Step(0));
+		}
+		(tiles.one, tiles.two, tiles.three, tiles.four, tiles.five, tiles.six, tiles.seven, tiles.eight) = (tile[0], tile[1], tile[2], tile[3], tile[4], tile[5], tile[6], tile[7]);
+		foreach ((string name, float x, float y, float w, float h) in new[] { ("frame_top", 0f, 200f, 500f, 100f), ("frame_bottom", 0f, -200f, 500f, 100f), ("frame_left", -200f, 0f, 100f, 300f), ("frame_right", 200f, 0f, 100f, 300f) })
+			Ui(name, board, x, y, w, h, typeof(BoxCollider)).GetComponent<BoxCollider>().size = new Vector3(w - 10, h - 10, 10);
+		UiButton("CasketBack", casket.transform, 0, 0, () => tiles.back()).transform.localScale = new Vector3(0.01f, 0.01f, 0.01f);
+		casket.SetActive(false);
+
+		// The telephone and its view.
+		telephone phone = Ring("Telephone_train", 30, -30, typeof(telephone), typeof(ItemTypes)).GetComponent<telephone>();
+		phone.enabled = false;
+		phone.GetComponent<ItemTypes>().itemType = ItemTypes.InventoryItemType.chalk;
+		phone.Player = pointer.PlayerCam;
+		phone.Flash = flashlight;
+		phone.Spot = view;
+		phone.script = pointer;
+		phone.inventoryControl = items;
+		phone.ads = lang;
+		phone.fonMusic = ui.fonMusic;
+		phone.horror_sound = Clip("horror");
+		phone.UI_telephone = Ui("PhoneKeypad", hud, 0, 0, 600, 600);
+		phone.UI_telephone.SetActive(false);
+		phone.UI_camera = Make("PhoneCamera", phone.transform, new Vector3(0, 0, -1));
+		phone.UI_camera.SetActive(false);
+		phone.UI_Back = UiButton("PhoneBack", hud, 500, -300, () => phone.active());
+		phone.UI_Back.SetActive(false);
+		phone.UI_invent = inventoryBtn;
+		phone.UI_light = lightBtn;
+		phone.UI_take = actionBtn;
+		phone.blesk = Make("PhoneGlint", phone.transform, Vector3.zero);
+
+		// The maze box and the maze: player_lab walks it with the same move stick.
+		GameObject maze = Box("MazeFloor", null, new Vector3(0, -0.5f, 0), new Vector3(20, 1, 20));
+		GameObject walker = Make("player_lab", null, new Vector3(0, 1, 0), typeof(CharacterController));
+		Make("MazeCamera", walker.transform, new Vector3(0, 0.6f, 0), typeof(Camera)).tag = "MainCamera";
+		MoveController mazeMove = walker.AddComponent<MoveController>();
+		mazeMove.moveSpeed = 3;
+		mazeMove.gravity = 0.5f;
+		mazeMove.moveJoystickObj = moveStick;
+		mazeMove.vi = viewField;
+		walker.SetActive(false);
+		GameObject mazeBack = UiButton("MazeBack", hud, 500, -300, () => { });
+		mazeBack.SetActive(false);
+		labirint box = null;
+		foreach (GameObject go in new[] { Ring("box_zagadga_floor", 120, 30), Box("maze_exit", maze.transform, new Vector3(0, 1.5f, 8), new Vector3(4, 2, 1), true) })
+		{
+			labirint l = go.AddComponent<labirint>();
+			box = box ?? l;
+			l.players = player;
+			l.player_lab = walker;
+			(l.invetBth, l.lightBth, l.activeBth, l.backBth) = (inventoryBtn, lightBtn, actionBtn, mazeBack);
+			l.box_zagadka = Host.Find("box_zagadga_floor");
+			l.scene_lab = maze;
+			l.player_cam = pointer.PlayerCam;
+			(l.player_light, l.player_flash) = (view, flashlight);
+			l.inventoryControl = items;
+			l.ads = lang;
+		}
+		mazeBack.GetComponent<Button>().onClick.AddListener(() => box.goback());
+		Host.Find("maze_exit").AddComponent<ItemTypes>().itemType = ItemTypes.InventoryItemType.train_key_106;
+
+		// The ladder and the grate, with their path points.
+		player.AddComponent<Animation>();
+		foreach (string name in new[] { "stremyanka", "reshetka_01" })
+		{
+			stremyanka climb = Ring(name, name == "stremyanka" ? 150 : 180, -30, typeof(stremyanka)).GetComponent<stremyanka>();
+			climb.Player_s = player;
+			climb.Player = player.transform;
+			climb.patch = new[] { Make("path_102", null, Spawn + new Vector3(5, 2, 5)).transform, Make("path_105", null, Spawn + new Vector3(-5, 2, 5)).transform };
+		}
+
+		// The three pictures, the secret notice and the secret door.
+		pictures pics = Make("Pictures", null, Vector3.zero).AddComponent<pictures>();
+		pointer.pic = pics;
+		pics.pic01 = Ring("picture_train_01", 60, -30, typeof(Renderer));
+		pics.pic02 = Ring("picture_train_02", 90, -30, typeof(Renderer));
+		pics.pic03 = Ring("picture_train_03", 120, -30, typeof(Renderer));
+		pics.horror = new Material { name = "horror" };
+		pics.horror_sound = Clip("horror");
+		pics.fonMusic = ui.fonMusic;
+		pics.text_book = Ui("SecretNotice", hud, 0, 150, 600, 60, typeof(Text));
+		pics.text_book.SetActive(false);
+		pics.text = pics.text_book.GetComponent<Text>();
+		pics.secret_door = Make("secret_door", null, Spawn + new Vector3(0, 0, -10), typeof(trains_doors), typeof(Animator), typeof(AudioSource));
 	}
 }

@@ -12,6 +12,16 @@ public static class Play
 		return Commands.Start(language, Output);
 	}
 
+	/// <summary>Turns the view to a yaw and pitch (positive looks down) with drags on the right half.</summary>
+	public static void Turn(this Commands game, float yaw, float pitch)
+	{
+		ViewController view = Get<ViewController>("Player");
+		for (float left = yaw - view.spot; System.Math.Abs(left) > 0.01f; left = yaw - view.spot)
+			game.Run(string.Format("drag 660 360 {0} 360 0.3", 660 + 10 * System.Math.Clamp(left, -60, 60)));
+		if (System.Math.Abs(pitch - view.spoty) > 0.01f) game.Run(string.Format("drag 960 360 960 {0} 0.3", 360 - 10 * (pitch - view.spoty)));
+		game.Run("wait 0.04");
+	}
+
 	public static T Get<T>(string name) { return Commands.Find(name).GetComponent<T>(); }
 	public static GameObject Object(string name) { return Commands.Find(name); }
 }
