@@ -2,7 +2,9 @@
 // the buttons' wiring that the jobs need, and nothing else.
 using System;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
+using UnityEngine.AI;
 using UnityEngine.Events;
 using UnityEngine.UI;
 
@@ -244,12 +246,12 @@ public static class Level
 		Door("door_102", 120, 0);
 		Door("door_103", 150, 0);
 		Door("door_104", 180, 0, true);
-		Door("door_106", 210, 0).gameObject.AddComponent<UnityEngine.AI.NavMeshObstacle>();
+		Door("door_106", 210, 0).gameObject.AddComponent<NavMeshObstacle>();
 		Door("door_train_in_01", 240, 0);
 		Door("door_train_in_02", 270, 0);
 		Door("door_train_in_03", 300, 0);
 		trains_doors trainDoor = Door("train_door_01", 330, 0, true);
-		trainDoor.gameObject.AddComponent<UnityEngine.AI.NavMeshObstacle>();
+		trainDoor.gameObject.AddComponent<NavMeshObstacle>();
 		trainDoor.GetComponent<ActiveObject>().activationType = ActiveObject.ActivationType.OpenDoor;
 		trainDoor.GetComponent<ActiveObject>().itemForActivation = ItemTypes.InventoryItemType.train_key_101;
 
@@ -382,5 +384,106 @@ public static class Level
 		pics.text_book.SetActive(false);
 		pics.text = pics.text_book.GetComponent<Text>();
 		pics.secret_door = Make("secret_door", null, Spawn + new Vector3(0, 0, -10), typeof(trains_doors), typeof(Animator), typeof(AudioSource));
+		pics.secret_door.GetComponent<trains_doors>().alternative = true;
+
+		// The death screen: the lives, the menu and continue buttons with their labels.
+		GameObject death = Ui("DeathScreen", hud, 0, 0, 1280, 720, typeof(Image));
+		Text lives = Ui("Lives", death.transform, 0, 100, 200, 60, typeof(Text)).GetComponent<Text>();
+		death.SetActive(false);
+		GameObject menu = UiButton("MenuButton", hud, -200, -100, () => ui.ReloadGame());
+		GameObject more = UiButton("ContinueButton", hud, 200, -100, () => ui.Continuum());
+		foreach (GameObject b in new[] { menu, more })
+		{
+			Ui("label", b.transform, 0, 0, 120, 40, typeof(Text));
+			b.SetActive(false);
+		}
+		(ui.dead_spy, ui.menubtn, ui.continuue, ui.invt, ui.take, ui.lights) = (death, menu, more, inventoryBtn, actionBtn, lightBtn);
+
+		// The train, in its own frame: the creature scp_173 with its waypoints and its catch trigger.
+		Transform train = Make("train", null, new Vector3(120, 116, 143)).transform;
+		Box("train_floor", train, new Vector3(45, 2.5f, 1.2f), new Vector3(95, 1, 6));
+		GameObject creature = Make("scp_173", train, new Vector3(40, 4.08f, 1.55f), typeof(NavMeshAgent), typeof(Animator), typeof(AudioSource));
+		scp_173 scp = creature.AddComponent<scp_173>();
+		Set(scp, "agent", creature.GetComponent<NavMeshAgent>());
+		creature.GetComponent<NavMeshAgent>().speed = 2f;
+		scp.target = scp.target_now = Box("target", train, new Vector3(30, 4.08f, 1.55f), Vector3.one).transform;
+		scp.target2 = Box("target2", train, new Vector3(60, 4.08f, 1.55f), Vector3.one).transform;
+		scp.player = player.transform;
+		scp.Shagi = new[] { Clip("scp_steps"), Clip("scp_run") };
+		scp.fonMusic = creature.GetComponent<AudioSource>();
+		scp.bg_audio = new[] { Clip("bg_calm"), Clip("bg_chase") };
+		scp.fon_bg = Make("scp_173_bg", creature.transform, Vector3.zero, typeof(AudioSource)).GetComponent<AudioSource>();
+		scp.hide = Box("hide", creature.transform, Vector3.zero, new Vector3(1.5f, 2, 1.5f), true);
+		scp.hide.GetComponent<Collider>().enabled = false;
+		scp_173_hiden caught = scp.hide.AddComponent<scp_173_hiden>();
+		(caught.scp_173, caught.playeer, caught.scp_173_g, caught.joymove, caught.live_now) = (creature.transform, player.transform, creature, player, ui);
+		(caught.See, caught.fonMusic, caught.popitok) = (Clip("scream"), ui.fonMusic, lives);
+		(caught.MoveJoy, caught.invt, caught.take, caught.lights, caught.dead_spy, caught.menubtn, caught.continuue) = (joystick, inventoryBtn, actionBtn, lightBtn, death, menu, more);
+		ui.scp_173_g = creature;
+
+		// The lever panel's view: the needle carries the panel's script, and the levers call its
+		// SendMessage. At 29 the ghost door opens and the train's light comes on.
+		GameObject needle = Make("Strelka", pointer.shit.transform, Vector3.zero, typeof(AudioSource));
+		shit panel = needle.AddComponent<shit>();
+		panel.Strelka = needle;
+		GameObject[] levers = new GameObject[5];
+		for (int i = 0; i < 5; i++)
+		{
+			string lever = "b_0" + (i + 1);
+			levers[i] = Make(lever, pointer.shit.transform, new Vector3(i - 2, -1, 0), typeof(Button));
+			levers[i].GetComponent<Button>().onClick.AddPersistentListener(needle, "SendMessage", lever);
+		}
+		(panel.b_01_a, panel.b_02_a, panel.b_03_a, panel.b_04_a, panel.b_05_a) = (levers[0], levers[1], levers[2], levers[3], levers[4]);
+		panel.Door_open = Make("door_train_ghost", train, new Vector3(70, 4, 1.5f), typeof(Animator));
+		panel.door_text = Make("door_text", panel.Door_open.transform, new Vector3(0, 1.5f, 0), typeof(TextMesh)).GetComponent<TextMesh>();
+		(panel.menu, panel.continium) = (menu.transform.GetChild(0).GetComponent<Text>(), more.transform.GetChild(0).GetComponent<Text>());
+		panel.claky = new[] { Clip("clack_01"), Clip("clack_02") };
+		panel.unlock = Clip("unlock");
+		panel.fonMusic = needle.GetComponent<AudioSource>();
+		panel.ui_script = ui;
+		panel.Light = Make("train_light", train, new Vector3(45, 6, 1.5f), typeof(Animator));
+		ui.script_shit = panel;
+
+		// The loop tiles: a tile that walks its four legs by buttons, and a "pt" block on its second leg.
+		Transform loop = Ui("LoopBoard", null, 0, 500, 400, 400).transform;
+		loop.localScale = new Vector3(0.02f, 0.02f, 0.02f);
+		GameObject loopTile = Ui("loop_tile", loop, 0, 0, 100, 100, typeof(BoxCollider), typeof(Rigidbody));
+		loopTile.GetComponent<BoxCollider>().size = new Vector3(90, 90, 10);
+		loopTile.GetComponent<BoxCollider>().isTrigger = true;
+		pyatnashki_game walk = loopTile.AddComponent<pyatnashki_game>();
+		Ui("pt", loop, 150, 100, 100, 100, typeof(BoxCollider)).tag = "pt";
+		Host.Find("pt").GetComponent<BoxCollider>().size = new Vector3(90, 90, 10);
+		for (int leg = 1; leg <= 4; leg++)
+		{
+			int n = leg;
+			UiButton("Step7_" + n, loop, -150, 150 - 50 * n, () => walk.Step7(n));
+			UiButton("Step8_" + n, loop, 150, 150 - 50 * n, () => walk.Step8(n));
+		}
+
+		// The telephone's keypad, lamps and hint, the chalk its secret removes, and the secret's panel.
+		Transform keypad = phone.UI_telephone.transform;
+		GameObject[] pads = new GameObject[13];
+		foreach (int n in new[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 11, 12 })
+		{
+			int digit = n;
+			pads[n] = UiButton("key" + n, keypad, -150 + 100 * (n % 4), 200 - 100 * (n / 4), () => phone.numbers(digit));
+			pads[n].AddComponent<Animator>();
+		}
+		(phone.but0, phone.but1, phone.but2, phone.but3, phone.but4, phone.but5) = (pads[0], pads[1], pads[2], pads[3], pads[4], pads[5]);
+		(phone.but6, phone.but7, phone.but8, phone.but9, phone.but11, phone.but12) = (pads[6], pads[7], pads[8], pads[9], pads[11], pads[12]);
+		GameObject[] lamps = Enumerable.Range(1, 7).Select(i => Make("en" + i, phone.transform, new Vector3(0.1f * i - 0.4f, 0.5f, 0), typeof(Renderer))).ToArray();
+		(phone.en1, phone.en2, phone.en3, phone.en4, phone.en5, phone.en6, phone.en7) = (lamps[0], lamps[1], lamps[2], lamps[3], lamps[4], lamps[5], lamps[6]);
+		(phone.off, phone.on) = (new Material { name = "lamp_off" }, new Material { name = "lamp_on" });
+		phone.numbs = new int[7];
+		phone.text = Ui("PhoneHint", keypad, 0, 280, 600, 60, typeof(Text)).GetComponent<Text>();
+		phone.text_book = phone.text.gameObject;
+		phone.opened = Make("phone_secret", phone.transform, Vector3.zero, typeof(Animator));
+		phone.chalk = Make("chalk", null, Spawn + new Vector3(3, 0, 3));
+		phone.scp173 = scp;
+	}
+
+	static void Set(object target, string field, object value)
+	{
+		target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
 	}
 }
