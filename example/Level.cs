@@ -178,8 +178,6 @@ public static class Level
 		ui.Shagi = new[] { Clip("click_01"), Clip("click_02") };
 		ui.fonMusic = ui.GetComponent<AudioSource>();
 		ui.ads = lang;
-		ui.spider = Make("spider", null, Vector3.zero);
-		ui.spider.SetActive(false);
 
 		// The inventory: child 0 the items, child 1 the combine tip and error, child 2 the journal page.
 		GameObject inventory = Ui("Inventory", hud, 0, 0, 1200, 700, typeof(Image));
@@ -421,6 +419,62 @@ public static class Level
 		(caught.MoveJoy, caught.invt, caught.take, caught.lights, caught.dead_spy, caught.menubtn, caught.continuue) = (joystick, inventoryBtn, actionBtn, lightBtn, death, menu, more);
 		ui.scp_173_g = creature;
 
+		// The checkpoints: the train level, its record cube, and the cube that closes the ghost door.
+		Box("checkpoint_floor", null, new Vector3(204.28f, 118.504f, 144.81f), new Vector3(20, 1, 20));
+		ui.load_lv_train = Make("load_lv_train", train, Vector3.zero);
+		ui.load_lv_train.SetActive(false);
+		Record("cube_record_train_01", new Vector3(208.28f, 120.004f, 144.81f), RecordTypes.RecordType.train_labitint, notice, ui.fonMusic);
+		ui.cube_record_train_01 = Host.Find("cube_record_train_01");
+		GameObject music = Make("Music", null, Vector3.zero, typeof(AudioSource));
+		music.GetComponent<AudioSource>().volume = 0.35f;
+		door_train_lock_2 lockDoor = Box("cube_close_door_train", null, Spawn + new Vector3(0, 0, -4), new Vector3(2, 3, 0.5f), true).AddComponent<door_train_lock_2>();
+		ui.cube_close_door_train = lockDoor.gameObject;
+		lockDoor.fonMusic = music.GetComponent<AudioSource>();
+		lockDoor.desc = Make("ghost_desc", train, new Vector3(70, 6, 1.5f), typeof(TextMesh)).GetComponent<TextMesh>();
+		lockDoor.ActiveGhost = Make("ghost_train", null, Spawn + new Vector3(0, 0.6f, -8), typeof(BoxCollider), typeof(SpriteRenderer));
+		lockDoor.ActiveGhost.GetComponent<BoxCollider>().isTrigger = true;
+		ghot_train ghost = lockDoor.ActiveGhost.AddComponent<ghot_train>();
+		(ghost.Ghost, ghost.Ghost_P, ghost.CameraPlayer, ghost.fonMusic) = (ghost.gameObject, ghost.transform, cam.transform, lockDoor.fonMusic);
+		lockDoor.ActiveGhost.SetActive(false);
+
+		// The spider: it comes down its shaft beside the spawn once its time comes.
+		GameObject spiderGo = Make("spider", null, Spawn + new Vector3(1.5f, 5.1f, 1.5f), typeof(Animator));
+		spider crawl = spiderGo.AddComponent<spider>();
+		crawl.spiders = spiderGo.transform;
+		crawl.end = Make("spider_end", null, Spawn + new Vector3(1.5f, -121, 1.5f)).transform;
+		crawl.start_sp = Make("spider_start", null, Spawn + new Vector3(1.5f, 5.2f, 1.5f)).transform;
+		spider_see bite = Box("spider_see", spiderGo.transform, Vector3.zero, new Vector3(2.5f, 2.5f, 2.5f), true).AddComponent<spider_see>();
+		(bite.flashlight, bite.Spider, bite.spiders, bite.playeer, bite.Playeer_cam, bite.joymove, bite.live_now) = (flashlight, spiderGo, spiderGo.transform, player.transform, pointer.PlayerCam, player, ui);
+		(bite.MoveJoy, bite.invt, bite.take, bite.lights, bite.dead_spy, bite.menubtn, bite.conbtn, bite.See, bite.fonMusic, bite.popitok) = (joystick, inventoryBtn, actionBtn, lightBtn, death, menu, more, Clip("spider_see"), ui.fonMusic, lives);
+		spiderGo.SetActive(false);
+		ui.spider = spiderGo;
+
+		// scp_lestnica on its stairs, walking between its waypoints.
+		Transform stairs = Make("stairs", null, new Vector3(150, 100, 100)).transform;
+		GameObject walkerLadder = Make("scp_lestnica", stairs, Vector3.zero, typeof(NavMeshAgent), typeof(Animator), typeof(AudioSource));
+		scp_lestnica ladder = walkerLadder.AddComponent<scp_lestnica>();
+		Set(ladder, "agent", walkerLadder.GetComponent<NavMeshAgent>());
+		walkerLadder.GetComponent<NavMeshAgent>().speed = 0.7f;
+		ladder.target = ladder.target_now = Box("target", stairs, new Vector3(0, 0, 8), Vector3.one).transform;
+		ladder.target2 = Box("target2", stairs, new Vector3(0, 0, -8), Vector3.one).transform;
+		Box("stairs_wall_n", stairs, new Vector3(0, 0, 12), new Vector3(40, 4, 1));
+		Box("stairs_wall_s", stairs, new Vector3(0, 0, -12), new Vector3(40, 4, 1));
+		ladder.Shagi = new[] { Clip("lestnica_steps") };
+		ladder.fonMusic = walkerLadder.GetComponent<AudioSource>();
+
+		// scp_a with its path in the SPC_ALL group, which changes floors; its sight and its catch.
+		Transform group = Make("SPC_ALL", null, new Vector3(212.121f, 117.95f, 136.9117f)).transform;
+		GameObject creatureA = Make("scp_a", group, new Vector3(0, 1, 0), typeof(AudioSource));
+		scp_a pathWalker = creatureA.AddComponent<scp_a>();
+		pathWalker.SPC_ALL = group;
+		Box("scp_a_floor", group, new Vector3(0, -0.5f, 19), new Vector3(8, 1, 44));
+		pathWalker.path = Enumerable.Range(0, 20).Select(i => Make("point_" + i, group, new Vector3(0, 1, 2 * i)).transform).ToArray();
+		scp_see sight = Box("scp_see", creatureA.transform, Vector3.zero, new Vector3(6, 3, 6), true).AddComponent<scp_see>();
+		(sight.scp, sight.playeer, sight.scp_tr) = (creatureA, player.transform, creatureA.transform);
+		scp_attack attack = Box("scp_attack", creatureA.transform, Vector3.zero, new Vector3(1.2f, 2, 1.2f), true).AddComponent<scp_attack>();
+		(attack.SCP, attack.spc_see, attack.spiders, attack.playeer, attack.joymove, attack.live_now) = (creatureA, sight.gameObject, creatureA.transform, player.transform, player, ui);
+		(attack.MoveJoy, attack.invt, attack.take, attack.lights, attack.dead_spy, attack.menubtn, attack.contbtn, attack.See, attack.fonMusic, attack.popitok) = (joystick, inventoryBtn, actionBtn, lightBtn, death, menu, more, Clip("scp_a_see"), ui.fonMusic, lives);
+
 		// The lever panel's view: the needle carries the panel's script, and the levers call its
 		// SendMessage. At 29 the ghost door opens and the train's light comes on.
 		GameObject needle = Make("Strelka", pointer.shit.transform, Vector3.zero, typeof(AudioSource));
@@ -480,6 +534,15 @@ public static class Level
 		phone.opened = Make("phone_secret", phone.transform, Vector3.zero, typeof(Animator));
 		phone.chalk = Make("chalk", null, Spawn + new Vector3(3, 0, 3));
 		phone.scp173 = scp;
+		Saved(ui);
+	}
+
+	/// <summary>A saved game (the lever panel solved) goes on at checkpoint 1, as the menu's continue would.</summary>
+	static void Saved(UIControl ui)
+	{
+		if (PlayerPrefs.GetInt("Save_game") != 1) return;
+		ui.con = 1;
+		ui.Continuum_con();
 	}
 
 	static void Set(object target, string field, object value)

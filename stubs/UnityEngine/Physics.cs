@@ -125,7 +125,7 @@ namespace UnityEngine
 		internal static List<Collider> All()
 		{
 			List<Collider> list = new List<Collider>();
-			foreach (GameObject go in Scene.Objects())
+			foreach (GameObject go in Scene.All)
 				foreach (Component c in go.components)
 					if (c is Collider col && col.Live) list.Add(col);
 			return list;
@@ -176,19 +176,21 @@ namespace UnityEngine
 		/// <summary>Enter, Stay and Exit for every trigger pair whose boxes overlap, sent to both sides.</summary>
 		internal static void Triggers()
 		{
-			List<Collider> all = All();
+			List<Collider> all = All(), movers = all.FindAll(Moves);
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
-			for (int i = 0; i < all.Count; i++)
-				for (int j = i + 1; j < all.Count; j++)
+			foreach (Collider m in movers)
+			{
+				m.Bounds(out Vector3 amin, out Vector3 amax);
+				foreach (Collider o in all)
 				{
-					Collider a = all[i], b = all[j];
-					if (!a.isTrigger && !b.isTrigger) continue;
-					if (a.gameObject == b.gameObject || !(Moves(a) || Moves(b))) continue;
-					a.Bounds(out Vector3 amin, out Vector3 amax);
-					b.Bounds(out Vector3 bmin, out Vector3 bmax);
+					if (!m.isTrigger && !o.isTrigger || m.gameObject == o.gameObject) continue;
+					(Collider a, Collider b) = all.IndexOf(m) < all.IndexOf(o) ? (m, o) : (o, m);
+					if (now.Contains((a, b))) continue;
+					o.Bounds(out Vector3 bmin, out Vector3 bmax);
 					if (amax.x < bmin.x || bmax.x < amin.x || amax.y < bmin.y || bmax.y < amin.y || amax.z < bmin.z || bmax.z < amin.z) continue;
 					now.Add((a, b));
 				}
+			}
 			foreach ((Collider a, Collider b) in now)
 			{
 				string message = touching.Contains((a, b)) ? "OnTriggerStay" : "OnTriggerEnter";

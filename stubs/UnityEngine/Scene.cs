@@ -31,6 +31,9 @@ namespace UnityEngine
 		}
 
 		internal static IEnumerable<GameObject> Objects() { return objects.ToArray(); }
+
+		/// <summary>The scene's objects themselves, for reading where nothing is added or removed.</summary>
+		internal static List<GameObject> All { get { return objects; } }
 		internal static void Register(GameObject go) { objects.Add(go); }
 		internal static bool IsAwake(Component c) { return awake.Contains(c); }
 
@@ -140,7 +143,7 @@ namespace UnityEngine
 		static IEnumerable<Behaviour> Live()
 		{
 			List<Behaviour> list = new List<Behaviour>();
-			foreach (GameObject go in objects.ToArray())
+			foreach (GameObject go in objects)
 				foreach (Component c in go.components)
 					if (c is Behaviour b) list.Add(b);
 			return list;
