@@ -105,7 +105,7 @@ public class Commands
 			else if (c is AudioSource au) s += ", audio " + (au.clip == null ? "-" : au.clip.name) + (au.isPlaying ? " playing" : "") + " volume " + au.volume.ToString("0.##", CultureInfo.InvariantCulture) + (au.oneShot == null ? "" : " one-shot " + au.oneShot.name);
 			else if (c is Image i) s += ", colour " + i.color;
 			else if (c is Button b) s += ", button " + (b.interactable ? "interactable" : "not interactable");
-			else if (c is Renderer r) s += ", material " + (r.material == null ? "-" : r.material.name);
+			else if (c is Renderer r) s += ", renderer " + (r.enabled ? "on" : "off") + (r.material == null ? "" : " material " + r.material.name);
 			else if (c is Camera cam) s += ", camera " + (cam.enabled ? "on" : "off");
 			else if (c is Collider col) s += ", collider " + (col.enabled ? "on" : "off");
 			else if (c is NavMeshAgent ag) s += ", agent " + (ag.isStopped ? "stopped" : "walking") + " speed " + ag.speed;

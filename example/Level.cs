@@ -107,7 +107,7 @@ public static class Level
 		language lang = Make("language", null, Vector3.zero, typeof(language)).GetComponent<language>();
 		lang.text = Enumerable.Range(0, 19).Select(i => "text " + i).ToArray();
 
-		Box("Floor", null, new Vector3(193.16f, 148.68f, 150f), new Vector3(40, 1, 40));
+		Box("Floor", null, new Vector3(193.16f, 148.68f, 145f), new Vector3(40, 1, 40));
 
 		// The player, its camera and the HUD canvas in front of the camera, one unit to a pixel.
 		GameObject player = Make("Player", null, Spawn, typeof(CharacterController));
@@ -427,11 +427,11 @@ public static class Level
 		ui.cube_record_train_01 = Host.Find("cube_record_train_01");
 		GameObject music = Make("Music", null, Vector3.zero, typeof(AudioSource));
 		music.GetComponent<AudioSource>().volume = 0.35f;
-		door_train_lock_2 lockDoor = Box("cube_close_door_train", null, Spawn + new Vector3(0, 0, -4), new Vector3(2, 3, 0.5f), true).AddComponent<door_train_lock_2>();
+		door_train_lock_2 lockDoor = Box("cube_close_door_train", null, Spawn + new Vector3(0, 0, -5), new Vector3(2, 3, 0.5f), true).AddComponent<door_train_lock_2>();
 		ui.cube_close_door_train = lockDoor.gameObject;
 		lockDoor.fonMusic = music.GetComponent<AudioSource>();
 		lockDoor.desc = Make("ghost_desc", train, new Vector3(70, 6, 1.5f), typeof(TextMesh)).GetComponent<TextMesh>();
-		lockDoor.ActiveGhost = Make("ghost_train", null, Spawn + new Vector3(0, 0.6f, -8), typeof(BoxCollider), typeof(SpriteRenderer));
+		lockDoor.ActiveGhost = Make("ghost_train", null, Spawn + new Vector3(3, 0.6f, -5), typeof(BoxCollider), typeof(SpriteRenderer));
 		lockDoor.ActiveGhost.GetComponent<BoxCollider>().isTrigger = true;
 		ghot_train ghost = lockDoor.ActiveGhost.AddComponent<ghot_train>();
 		(ghost.Ghost, ghost.Ghost_P, ghost.CameraPlayer, ghost.fonMusic) = (ghost.gameObject, ghost.transform, cam.transform, lockDoor.fonMusic);
@@ -534,6 +534,41 @@ public static class Level
 		phone.opened = Make("phone_secret", phone.transform, Vector3.zero, typeof(Animator));
 		phone.chalk = Make("chalk", null, Spawn + new Vector3(3, 0, 3));
 		phone.scp173 = scp;
+
+		lockDoor.door = panel.Door_open;
+
+		// Behind the spawn, in a row as the player walks back: the music trigger, the ghost door's cube
+		// (above), the level switches, who_player and the teleport down to its floor.
+		bg_sounds sounds = Box("bg_sounds", null, Spawn + new Vector3(0, 0, -2), new Vector3(2, 3, 0.5f), true).AddComponent<bg_sounds>();
+		sounds.bg_sound = new[] { Clip("music_calm"), Clip("music_train") };
+		sounds.fonMusic = lockDoor.fonMusic;
+		sounds.fonMusic.clip = sounds.bg_sound[0];
+		foreach ((string name, float z, bool on) in new[] { ("level_on", -7.8f, true), ("level_off", -10.4f, false) })
+		{
+			active_levels zone = Box(name, null, Spawn + new Vector3(0, 0, z), new Vector3(2, 3, 0.5f), true).AddComponent<active_levels>();
+			(zone.train, zone.train_loc) = (on, ui.load_lv_train);
+		}
+		Box("who_player", null, Spawn + new Vector3(0, 0, -13), new Vector3(2, 3, 0.5f), true).AddComponent<who_player>();
+		Box("teleport", null, Spawn + new Vector3(0, -24, -18.2f), new Vector3(2, 52, 0.5f), true).AddComponent<teleport>().player = player.transform;
+		Box("teleport_floor", null, new Vector3(Spawn.x, 100.178f, Spawn.z - 18.2f), new Vector3(6, 1, 6));
+
+		// The ghost that shows at its spots in the train every 90 s.
+		ghost_train_shalit shalit = Box("ghost_shalit", train, new Vector3(8.06665f, 7.00063f, 1.79647f), Vector3.one, true).AddComponent<ghost_train_shalit>();
+		shalit.Ghost = shalit.gameObject.AddComponent<SpriteRenderer>();
+		shalit.Sound = shalit.gameObject.AddComponent<AudioSource>();
+
+		// What runs by itself: the box's random spot, the footsteps, a sign facing the camera.
+		Make("shkatulka", null, Vector3.zero, typeof(shkatulka_position));
+		shagi steps = player.AddComponent<shagi>();
+		steps.fonMusic = Make("Steps", player.transform, Vector3.zero, typeof(AudioSource)).GetComponent<AudioSource>();
+		steps.controller = player.GetComponent<CharacterController>();
+		steps.Shagi = new[] { Clip("step_01"), Clip("step_02") };
+		steps.Speed = 0.5f;
+		Make("sign", null, Spawn + new Vector3(-2, 1.5f, 3), typeof(TextMesh), typeof(ShowDescription)).GetComponent<TextMesh>().text = "sign";
+
+		// The HUD tools.
+		Ui("FPS", hud, -500, 330, 200, 40, typeof(FPS));
+		Ui("Log", hud, -400, 0, 400, 300, typeof(Text), typeof(Log));
 		Saved(ui);
 	}
 
