@@ -100,6 +100,17 @@ public static class Level
 		return door;
 	}
 
+	/// <summary>The move stick's walker: 3 units a second, falling 0.5 a frame until it stands.</summary>
+	static MoveController Walker(GameObject go, GameObject moveStick, GameObject viewField)
+	{
+		MoveController move = go.AddComponent<MoveController>();
+		move.moveSpeed = 3;
+		move.gravity = 0.5f;
+		move.moveJoystickObj = moveStick;
+		move.vi = viewField;
+		return move;
+	}
+
 	static AudioClip Clip(string name) { return new AudioClip { name = name }; }
 
 	public static void Build()
@@ -140,12 +151,7 @@ public static class Level
 		GameObject inventoryBtn = UiButton("InventoryButton", hud, 560, 300, () => ui.OpenInventory());
 		GameObject lightBtn = UiButton("LightButton", hud, 560, 150, () => ui.LightFlairOn());
 
-		MoveController move = player.AddComponent<MoveController>();
-		move.moveSpeed = 3;
-		move.gravity = 0.5f;
-		move.moveJoystick = joystick.GetComponent<MoveJoystick>();
-		move.moveJoystickObj = moveStick;
-		move.vi = viewField;
+		Walker(player, moveStick, viewField).moveJoystick = joystick.GetComponent<MoveJoystick>();
 
 		ViewController look = player.AddComponent<ViewController>();
 		look.viewJoystickObj = viewStick;
@@ -333,11 +339,7 @@ public static class Level
 		GameObject maze = Box("MazeFloor", null, new Vector3(0, -0.5f, 0), new Vector3(20, 1, 20));
 		GameObject walker = Make("player_lab", null, new Vector3(0, 1, 0), typeof(CharacterController));
 		Make("MazeCamera", walker.transform, new Vector3(0, 0.6f, 0), typeof(Camera)).tag = "MainCamera";
-		MoveController mazeMove = walker.AddComponent<MoveController>();
-		mazeMove.moveSpeed = 3;
-		mazeMove.gravity = 0.5f;
-		mazeMove.moveJoystickObj = moveStick;
-		mazeMove.vi = viewField;
+		Walker(walker, moveStick, viewField);
 		walker.SetActive(false);
 		GameObject mazeBack = UiButton("MazeBack", hud, 500, -300, () => { });
 		mazeBack.SetActive(false);

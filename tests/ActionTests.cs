@@ -5,8 +5,6 @@ using Xunit;
 /// <summary>J6 to J11: what the action button does on the objects of the ring around the spawn.</summary>
 public class ActionTests
 {
-	static InventoryControl Items() { return Play.Get<InventoryControl>("Inventory"); }
-
 	[Fact]
 	public void HeldItemsAreSpentOnTheirObjects()
 	{
@@ -20,7 +18,7 @@ public class ActionTests
 		for (int i = 0; i < 7; i++) game.Run("tap ActionButton");
 		game.Turn(0, 0);
 		game.Run("tap ActionButton");
-		Assert.False(Items().IsContainItem(ItemTypes.InventoryItemType.keyRoom));
+		Assert.False(Play.Items().IsContainItem(ItemTypes.InventoryItemType.keyRoom));
 		Assert.True(Play.Get<Animation>("cupboard").isPlaying);
 		game.Turn(90, 0);
 		game.Run("tap ActionButton");
@@ -37,7 +35,7 @@ public class ActionTests
 		Assert.False(door.locked_now);
 		Assert.Equal(ActiveObject.ActivationType.none, door.GetComponent<ActiveObject>().activationType);
 		Assert.Contains("Opened Door", Play.Output.ToString());
-		Assert.False(Items().IsContainItem(ItemTypes.InventoryItemType.train_key_101));
+		Assert.False(Play.Items().IsContainItem(ItemTypes.InventoryItemType.train_key_101));
 	}
 
 	[Fact]

@@ -5,15 +5,13 @@ using Xunit;
 /// <summary>J5 picking up, J12 the inventory and J13 the journal.</summary>
 public class InventoryTests
 {
-	static InventoryControl Items() { return Play.Get<InventoryControl>("Inventory"); }
-
 	[Fact]
 	public void PickingUpPutsTheItemInTheInventoryAndHidesIt()
 	{
 		Commands game = Play.Start(1);
 		game.Run("drag 700 300 900 300 0.3");
 		game.Run("tap ActionButton");
-		Assert.True(Items().IsContainItem(ItemTypes.InventoryItemType.book));
+		Assert.True(Play.Items().IsContainItem(ItemTypes.InventoryItemType.book));
 		Assert.NotNull(Play.Object("book_en/icon"));
 		Assert.False(Play.Object("book").activeSelf);
 	}
@@ -30,12 +28,12 @@ public class InventoryTests
 		Assert.False(Play.Get<ViewController>("Player").enabled);
 		Assert.False(Play.Object("LightButton").activeSelf);
 		Assert.Equal("inventory_open", Play.Get<AudioSource>("UI").oneShot.name);
-		Assert.Equal(ItemTypes.InventoryItemType.book, Items().ActiveItem.ItemType);
+		Assert.Equal(ItemTypes.InventoryItemType.book, Play.Items().ActiveItem.ItemType);
 		Assert.True(Play.Object("Glow").activeSelf);
 		Assert.True(Play.Object("book_ru/combine").activeSelf);
 
 		game.Run("tap scroll_ru/icon");
-		Assert.Equal(ItemTypes.InventoryItemType.scroll, Items().ActiveItem.ItemType);
+		Assert.Equal(ItemTypes.InventoryItemType.scroll, Play.Items().ActiveItem.ItemType);
 		Assert.False(Play.Object("book_ru/combine").activeSelf);
 
 		game.Run("tap keyRoom_ru/icon");
@@ -50,10 +48,10 @@ public class InventoryTests
 		game.Run("tap book_ru/icon");
 		game.Run("tap book_ru/combine");
 		game.Run("tap scroll_ru/icon");
-		Assert.True(Items().IsContainItem(ItemTypes.InventoryItemType.casket));
-		Assert.False(Items().IsContainItem(ItemTypes.InventoryItemType.book));
+		Assert.True(Play.Items().IsContainItem(ItemTypes.InventoryItemType.casket));
+		Assert.False(Play.Items().IsContainItem(ItemTypes.InventoryItemType.book));
 		Assert.Null(Play.Object("scroll_ru"));
-		Assert.Equal(ItemTypes.InventoryItemType.casket, Items().ActiveItem.ItemType);
+		Assert.Equal(ItemTypes.InventoryItemType.casket, Play.Items().ActiveItem.ItemType);
 
 		game.Run("tap casket_ru/fullViewButton");
 		Assert.True(Play.Object("casket_ru/view/fullView").activeSelf);

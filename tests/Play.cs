@@ -22,6 +22,8 @@ public static class Play
 		game.Run("wait 0.04");
 	}
 
+	public static InventoryControl Items() { return Get<InventoryControl>("Inventory"); }
+
 	public static T Get<T>(string name) { return Commands.Find(name).GetComponent<T>(); }
 	public static GameObject Object(string name) { return Commands.Find(name); }
 }

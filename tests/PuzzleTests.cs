@@ -5,8 +5,6 @@ using Xunit;
 /// <summary>J14 to J20, the puzzles, through the scene.</summary>
 public class PuzzleTests
 {
-	static InventoryControl Items() { return Play.Get<InventoryControl>("Inventory"); }
-
 	[Fact]
 	public void LeversAtTwentyNineOpenTheDoor()
 	{
@@ -40,7 +38,7 @@ public class PuzzleTests
 		game.Run("tap CasketBack");
 		Assert.False(Play.Object("CasketView").activeSelf);
 		Assert.Equal(new Vector2(100, 0), Play.Get<RectTransform>("three").anchoredPosition);
-		Assert.False(Items().IsContainItem(ItemTypes.InventoryItemType.train_key_105));
+		Assert.False(Play.Items().IsContainItem(ItemTypes.InventoryItemType.train_key_105));
 
 		game.Run("tap ActionButton");
 		game.Run("tap three");
@@ -50,7 +48,7 @@ public class PuzzleTests
 		Assert.False(Play.Object("CasketView").activeSelf);
 		Assert.True(Play.Get<Camera>("PlayerCamera").enabled);
 		Assert.True(Play.Get<MoveController>("Player").enabled);
-		Assert.True(Items().IsContainItem(ItemTypes.InventoryItemType.train_key_105));
+		Assert.True(Play.Items().IsContainItem(ItemTypes.InventoryItemType.train_key_105));
 		Assert.Contains("No ad network", Play.Output.ToString());
 		Assert.Null(Play.Object("train_shkatulka"));
 	}
@@ -73,7 +71,7 @@ public class PuzzleTests
 		Assert.True(Play.Object("key_class_room").activeSelf);
 		game.Turn(150, 30);
 		game.Run("tap ActionButton");
-		Assert.True(Items().IsContainItem(ItemTypes.InventoryItemType.key_school));
+		Assert.True(Play.Items().IsContainItem(ItemTypes.InventoryItemType.key_school));
 		Assert.Null(Play.Object("key_class_room"));
 	}
 
@@ -127,7 +125,7 @@ public class PuzzleTests
 		Assert.Equal("lamp_off", Play.Get<Renderer>("en1").material.name);
 		Dial(game, 11, 6, 6, 6, 2, 1, 9);
 		Assert.Equal("opened", Play.Get<Animator>("phone_secret").state);
-		Assert.True(Items().IsContainItem(ItemTypes.InventoryItemType.chalk));
+		Assert.True(Play.Items().IsContainItem(ItemTypes.InventoryItemType.chalk));
 		game.Run("tap PhoneBack");
 		Assert.Null(Play.Object("chalk"));
 		Assert.Contains("No ad network", Play.Output.ToString());
@@ -158,7 +156,7 @@ public class PuzzleTests
 		game.Turn(120, 30);
 		game.Run("tap ActionButton");
 		game.Run("drag 300 300 300 400 3");
-		Assert.True(Items().IsContainItem(ItemTypes.InventoryItemType.train_key_106));
+		Assert.True(Play.Items().IsContainItem(ItemTypes.InventoryItemType.train_key_106));
 		Assert.Contains("No ad network", Play.Output.ToString());
 		Assert.True(Play.Get<Camera>("PlayerCamera").enabled);
 		Assert.True(Play.Get<MoveController>("Player").enabled);
