@@ -167,24 +167,23 @@ namespace UnityEngine
 			return false;
 		}
 
-		static void Send(Collider to, string message, Collider other)
-		{
-			foreach (Component c in to.gameObject.components.ToArray())
-				if (c is MonoBehaviour && !c.destroyed) Scene.Call(c, message, other);
-		}
+		static void Send(Collider to, string message, Collider other) { to.gameObject.SendMessage(message, other); }
 
 		/// <summary>Enter, Stay and Exit for every trigger pair whose boxes overlap, sent to both sides.</summary>
 		internal static void Triggers()
 		{
-			List<Collider> all = All(), movers = all.FindAll(Moves);
+			List<Collider> all = All();
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
-			foreach (Collider m in movers)
+			for (int i = 0; i < all.Count; i++)
 			{
+				Collider m = all[i];
+				if (!Moves(m)) continue;
 				m.Bounds(out Vector3 amin, out Vector3 amax);
-				foreach (Collider o in all)
+				for (int j = 0; j < all.Count; j++)
 				{
+					Collider o = all[j];
 					if (!m.isTrigger && !o.isTrigger || m.gameObject == o.gameObject) continue;
-					(Collider a, Collider b) = all.IndexOf(m) < all.IndexOf(o) ? (m, o) : (o, m);
+					(Collider a, Collider b) = i < j ? (m, o) : (o, m);
 					if (now.Contains((a, b))) continue;
 					o.Bounds(out Vector3 bmin, out Vector3 bmax);
 					if (amax.x < bmin.x || bmax.x < amin.x || amax.y < bmin.y || bmax.y < amin.y || amax.z < bmin.z || bmax.z < amin.z) continue;
