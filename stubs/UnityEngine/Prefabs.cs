@@ -25,11 +25,8 @@ namespace UnityEngine
 			if (!File.Exists(file)) return null;
 			using (JsonDocument doc = JsonDocument.Parse(File.ReadAllText(file)))
 			{
-				bool was = Scene.loading;
-				Scene.loading = true;
 				List<(Component, JsonProperty)> fields = new List<(Component, JsonProperty)>();
-				try { template = Build(doc.RootElement, null, fields); }
-				finally { Scene.loading = was; }
+				template = Scene.Held(() => Build(doc.RootElement, null, fields));
 				foreach ((Component c, JsonProperty p) in fields) Set(c, p, template);
 			}
 			List<GameObject> all = new List<GameObject>();
@@ -130,14 +127,10 @@ namespace UnityEngine
 		{
 			GameObject source = original as GameObject ?? ((Component)(object)original).gameObject;
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>();
-			bool was = Scene.loading;
-			Scene.loading = true;
-			GameObject copy;
-			try { copy = Copy(source, null, map); }
-			finally { Scene.loading = was; }
+			GameObject copy = Scene.Held(() => Copy(source, null, map));
 			foreach (KeyValuePair<Object, Object> pair in map.ToArray())
 				if (pair.Key is Component c && !(c is Transform)) Fields(c, (Component)pair.Value, map);
-			if (!was) Scene.WakeTree(copy);
+			if (!Scene.loading) Scene.WakeTree(copy);
 			return (T)map[original];
 		}
 

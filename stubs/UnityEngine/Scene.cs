@@ -78,6 +78,15 @@ namespace UnityEngine
 			foreach (Transform child in go.transform.children.ToArray()) Subtree(child.gameObject, into);
 		}
 
+		/// <summary>Runs make with Awake and OnEnable held back, as Unity does while it loads a scene or copies a prefab.</summary>
+		internal static T Held<T>(Func<T> make)
+		{
+			bool was = loading;
+			loading = true;
+			try { return make(); }
+			finally { loading = was; }
+		}
+
 		internal static void ActivationChanged(GameObject root, bool nowActive)
 		{
 			if (loading) return;
@@ -200,9 +209,7 @@ namespace UnityEngine
 		{
 			pendingScene = -1;
 			Clear();
-			loading = true;
-			try { builders[index](); }
-			finally { loading = false; }
+			Held(() => { builders[index](); return 0; });
 			foreach (GameObject go in objects.ToArray())
 				if (go.transform.parent is null) WakeTree(go);
 		}
