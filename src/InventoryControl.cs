@@ -133,6 +133,15 @@ public class InventoryControl : MonoBehaviour {
     }
 	public void off_item()
 	{
+		if (ActiveItem != null)
+		{
+			ActiveItem.ItemGameObject.transform.GetChild(1).gameObject.SetActive(false);
+			ActiveItem.ItemGameObject.transform.GetChild(2).gameObject.SetActive(false);
+			if (ActiveItem.ItemGameObject.transform.childCount > 3)
+			{
+				ActiveItem.ItemGameObject.transform.GetChild(3).gameObject.SetActive(false);
+			}
+		}
 		ActiveItem = null;
 	}
 	/// <summary>
@@ -174,6 +183,8 @@ public class InventoryControl : MonoBehaviour {
 			{
 				ActiveItem.ItemGameObject.transform.GetChild(3).gameObject.SetActive(true);
 			}
+
+			activeGlow.transform.position = ActiveItem.ItemGameObject.transform.GetChild(0).transform.position;
 		}
     }
 

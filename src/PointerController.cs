@@ -61,6 +61,12 @@ public class PointerController : MonoBehaviour
 			// read; one child would throw on GetChild(1).
 			if (hit.transform.childCount != 0 && hitGameObject.CompareTag("ActiveObject")) 
 			{
+				// Labels of the object the crosshair held before are hidden when it moves
+				// straight onto another one.
+				if (labelGameObject_0 != null && labelGameObject_0.transform.parent != hit.transform)
+					labelGameObject_0.SetActive(false);
+				if (labelGameObject != null && labelGameObject.transform.parent != hit.transform)
+					labelGameObject.SetActive(false);
 				labelGameObject_0 = hitGameObject.transform.GetChild(0).gameObject; //создание объекта подписи
 				labelGameObject = hitGameObject.transform.GetChild(1).gameObject; //создание объекта подписи
 				labelGameObject.SetActive(true); //активация подписи
@@ -69,8 +75,6 @@ public class PointerController : MonoBehaviour
 		}
 		else
 		{
-			// Labels are only hidden when the ray misses everything on layer 8; moving straight
-			// from one object to another leaves the first object's label on.
 			hitGameObject = null; //как только прицел смещается от объекта, hitGameObject отправляется в null 
 			if (labelGameObject != null)//если в записи есть игровой объект, то он меняется на null, при условии, что в исходных данных уже есть запись 
 			{ 			

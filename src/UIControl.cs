@@ -195,6 +195,7 @@ public class UIControl : MonoBehaviour {
 
 
         inventoryBtn.SetActive(true);
+        pointer.SetActive(true);
         lightBtn.SetActive(true);
         fonMusic.clip = open_inventory_sound[1];
         fonMusic.PlayOneShot(fonMusic.clip, 25f);

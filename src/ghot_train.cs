@@ -29,6 +29,8 @@ public class ghot_train : MonoBehaviour
     void OnTriggerEnter(Collider theCollision){
         if(theCollision.GetComponent<Collider>().tag == "Player")
         {
+            // Update's timed end then puts the music back to 0.35 in this same frame.
+            timer = 3;
             Destroy(Ghost);
         }
     }

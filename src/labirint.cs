@@ -36,7 +36,9 @@ public class labirint : MonoBehaviour {
 
         inventoryControl.AddInventoryItem(setItemTypes, combineItems, resultItems); // Метод с перечислениями для добавления в инвентарь предмета
         ads.adv_show_now();
+        players.GetComponent<MoveController>().active_walk = true;
         players.GetComponent<MoveController>().enabled = true;
+        players.GetComponent<ViewController>().active_vies = true;
         players.GetComponent<ViewController>().enabled = true;
         player_light.enabled = true;
         player_flash.enabled = true;

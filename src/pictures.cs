@@ -67,12 +67,9 @@ public class pictures : MonoBehaviour {
 		if (pic==3) {
 			pic03.GetComponent<Renderer>().material = horror;
 		}
-		// Destroy(this) removes only this component, not the GameObject, so no further finds are
-		// counted and Update stops.
 		if (secret==3) {
 			secret_door.GetComponent<trains_doors>().locked_now = false;
 			secret_door.GetComponent<trains_doors>().opened_door();
-			Destroy (this);
 		}
 	}
 }

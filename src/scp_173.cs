@@ -125,6 +125,10 @@ public class scp_173 : MonoBehaviour
 
     public void search_target()
     {
+        // Ends a chase as its 5 s timeout does, so the creature goes back to its patrol.
+        search_p = false;
+        hide.GetComponent<Collider>().enabled = false;
+        target = target2;
         agent.SetDestination(target.position);
     }
 

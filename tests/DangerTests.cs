@@ -185,7 +185,10 @@ public class DangerTests
 		foreach (string lever in new[] { "b_04", "b_01", "b_05" }) game.Run("tap " + lever);
 		game.Run("wait 0.04");
 		game.Run("tap ActionButton");
-		Play.Get<scp_173_hiden>("hide").onDeadnow();
+		scp_173 scp = Play.Get<scp_173>("scp_173");
+		Play.Object("Player").transform.position = scp.transform.position + scp.transform.forward * 3 - new Vector3(0, 0.08f, 0);
+		game.Run("wait 2");
+		Assert.Equal(4, Ui().live);
 		game.Run("tap ContinueButton");
 		game.Run("wait 0.04");
 		Assert.Equal(new Vector3(204.28f, 120.004f, 144.81f), Play.Object("Player").transform.position);
@@ -193,7 +196,9 @@ public class DangerTests
 		Assert.Null(Play.Object("cube_record_train_01"));
 		Assert.Null(Play.Object("cube_close_door_train"));
 		Assert.Equal(29f, Play.Get<UIControl>("UI").script_shit.number);
-		Assert.False(Play.Get<scp_173>("scp_173").kill);
+		game.Run("wait 3");
+		Assert.Equal(4, Ui().live);
+		Assert.False(scp.search_p);
 
 		Play.Get<scp_173_hiden>("hide").onDeadnow();
 		game.Run("tap MenuButton");

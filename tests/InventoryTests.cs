@@ -77,6 +77,12 @@ public class InventoryTests
 		Assert.False(Play.Object("Inventory").activeSelf);
 		Assert.True(Play.Get<MoveController>("Player").enabled);
 		Assert.True(Play.Object("InventoryButton").activeSelf);
+		Assert.True(Play.Object("Crosshair").activeSelf);
+
+		game.Run("tap InventoryButton");
+		Assert.Equal(ItemTypes.InventoryItemType.keyRoom, Play.Items().ActiveItem.ItemType);
+		Assert.Equal(Play.Object("keyRoom_ru/icon").transform.position, Play.Object("Glow").transform.position);
+		Assert.False(Play.Object("casket_ru/combine").activeSelf);
 	}
 
 	[Fact]

@@ -31,9 +31,11 @@ public class LevelTests
 		Transform cam = Play.Object("PlayerCamera").transform, ghost = Play.Object("ghost_train").transform;
 		game.Run("wait 0.04");
 		Assert.Equal(Quaternion.LookRotation(ghost.position - cam.position).eulerAngles, cam.eulerAngles);
-		game.Run("wait 3");
+		game.Run("drag 300 300 400 300 1.5");
 		Assert.Null(Play.Object("ghost_train"));
+		game.Run("wait 3");
 		Assert.Equal(0.35f, music.volume);
+		game.Run("drag 300 300 200 300 1.5");
 
 		Back(game);
 		Assert.True(Play.Object("load_lv_train").activeSelf);

@@ -61,8 +61,11 @@ public class MovingTests
 		game.Run("wait 0.1");
 		Assert.True(Play.Object("cupboard/label").activeSelf);
 		Assert.True(Play.Object("ActionButton").activeSelf);
-		game.Run("drag 700 300 1150 300 0.5");
+		game.Run("drag 660 300 1260 300 0.06");
 		Assert.False(Play.Object("cupboard/label").activeSelf);
+		Assert.True(Play.Object("door_train_enter/label").activeSelf);
+		game.Run("drag 700 300 1150 300 0.5");
+		Assert.False(Play.Object("door_train_enter/label").activeSelf);
 		Assert.False(Play.Object("ActionButton").activeSelf);
 	}
 }

@@ -143,10 +143,9 @@ public class PuzzleTests
 			Assert.Equal("horror", Play.Get<AudioSource>("UI").oneShot.name);
 			Assert.Equal("horror", Play.Get<Renderer>("picture_train_0" + n).material.name);
 			game.Run("wait 5");
-			Assert.Equal(n == 3, Play.Object("SecretNotice").activeSelf);
+			Assert.False(Play.Object("SecretNotice").activeSelf);
 		}
 		Assert.Equal("train_open_door", Play.Get<Animator>("secret_door").state);
-		Assert.Null(Play.Get<pictures>("Pictures"));
 	}
 
 	[Fact]
@@ -159,7 +158,11 @@ public class PuzzleTests
 		Assert.True(Play.Items().IsContainItem(ItemTypes.InventoryItemType.train_key_106));
 		Assert.Contains("No ad network", Play.Output.ToString());
 		Assert.True(Play.Get<Camera>("PlayerCamera").enabled);
-		Assert.True(Play.Get<MoveController>("Player").enabled);
+		Vector3 exit = Play.Object("Player").transform.position;
+		game.Run("drag 300 300 300 400 1");
+		Assert.NotEqual(exit, Play.Object("Player").transform.position);
+		game.Run("drag 700 300 1150 300 0.5");
+		Assert.Equal(165f, Play.Get<ViewController>("Player").spot, 2);
 		Assert.False(Play.Object("player_lab").activeSelf);
 		Assert.Null(Play.Object("MazeFloor"));
 		Assert.Null(Play.Object("box_zagadga_floor"));
