@@ -11,6 +11,8 @@ public class Commands
 {
 	public const float Step = 0.02f;
 	readonly TextWriter output;
+	/// <summary>The finger that the last drag left down, if any.</summary>
+	Vector2? held;
 
 	Commands(TextWriter output) { this.output = output; }
 
@@ -41,22 +43,37 @@ public class Commands
 
 	public void Wait(float seconds)
 	{
+		Lift();
 		for (int i = (int)Math.Round(seconds / Step); i > 0; i--) Host.Step(Step);
 	}
 
-	/// <summary>One finger: down at a, moved to b over 0.2 s, held there until the seconds pass, then lifted.</summary>
+	/// <summary>
+	/// One finger: down at a, moved to b over 0.2 s and held there until the seconds pass. It stays down
+	/// until the next wait, drag or tap lifts it, in the last frame of those seconds.
+	/// </summary>
 	public void Drag(Vector2 a, Vector2 b, float seconds)
 	{
+		Lift();
 		int frames = Math.Max(3, (int)Math.Round(seconds / Step)), moving = Math.Min(10, frames - 2);
 		Vector2 last = a;
-		for (int i = 0; i < frames; i++)
+		for (int i = 0; i < frames - 1; i++)
 		{
 			Vector2 at = i == 0 ? a : i <= moving ? a + (b - a) * ((float)i / moving) : b;
-			TouchPhase phase = i == 0 ? TouchPhase.Began : i == frames - 1 ? TouchPhase.Ended : i <= moving ? TouchPhase.Moved : TouchPhase.Stationary;
+			TouchPhase phase = i == 0 ? TouchPhase.Began : i <= moving ? TouchPhase.Moved : TouchPhase.Stationary;
 			Host.SetTouches(new Touch { fingerId = 0, position = at, deltaPosition = at - last, phase = phase });
 			last = at;
 			Host.Step(Step);
 		}
+		Host.SetTouches(new Touch { fingerId = 0, position = b, phase = TouchPhase.Stationary });
+		held = b;
+	}
+
+	void Lift()
+	{
+		if (held == null) return;
+		Host.SetTouches(new Touch { fingerId = 0, position = held.Value, phase = TouchPhase.Ended });
+		held = null;
+		Host.Step(Step);
 		Host.SetTouches();
 	}
 
@@ -78,6 +95,7 @@ public class Commands
 		else if (!button.interactable) output.WriteLine(name + " is not interactable");
 		else
 		{
+			Lift();
 			button.onClick.Invoke();
 			Host.Step(Step);
 		}
@@ -94,7 +112,8 @@ public class Commands
 	public static string Describe(GameObject go)
 	{
 		string s = go.name + ": " + (go.activeInHierarchy ? "shown" : "hidden");
-		s += go.transform is RectTransform rt ? ", at " + rt.anchoredPosition : ", position " + go.transform.position + ", rotation " + go.transform.eulerAngles;
+		s += go.transform is RectTransform rt ? ", at " + rt.anchoredPosition : ", position " + go.transform.position;
+		s += ", rotation " + go.transform.eulerAngles;
 		foreach (Component c in go.GetComponents<Component>())
 		{
 			if (c is Text t) s += ", text \"" + t.text + "\"" + (t.fontStyle == FontStyle.Bold ? " bold" : "");

@@ -224,11 +224,11 @@ public static class Level
 		for (int i = 0; i < keys.Length; i++)
 			Take(keys[i].ToString(), Spawn + new Vector3(1.24f + 0.145f * i, 0.6f, 3.4f + 0.4f * i), keys[i], ItemTypes.InventoryItemType.none, ItemTypes.InventoryItemType.none);
 
-		// Two journal records to the left of the spawn, and the notice they show.
+		// Two journal records to the right of the spawn, and the notice they show.
 		GameObject notice = Ui("RecordNotice", hud, 0, 200, 600, 60, typeof(Text));
 		notice.SetActive(false);
-		Record("record_panel", Spawn + new Vector3(-2f, 0, 0), RecordTypes.RecordType.Door_panel_train, notice, ui.fonMusic);
-		Record("record_casket", Spawn + new Vector3(-4f, 0, 0), RecordTypes.RecordType.train_shatulka, notice, ui.fonMusic);
+		Record("record_panel", Spawn + new Vector3(2f, 0, 0), RecordTypes.RecordType.Door_panel_train, notice, ui.fonMusic);
+		Record("record_casket", Spawn + new Vector3(4f, 0, 0), RecordTypes.RecordType.train_shatulka, notice, ui.fonMusic);
 
 		// In reach straight ahead of the spawn, and to its right; the rest of the ring around the spawn.
 		ActiveObject cupboard = Active("cupboard", Spawn + new Vector3(0, 0.6f, 2.5f), Vector3.one, typeof(Animation)).GetComponent<ActiveObject>();
@@ -251,9 +251,10 @@ public static class Level
 		Door("door_103", 150, 0);
 		Door("door_104", 180, 0, true);
 		Door("door_106", 210, 0).gameObject.AddComponent<NavMeshObstacle>();
-		Door("door_train_in_01", 240, 0);
-		Door("door_train_in_02", 270, 0);
-		Door("door_train_in_03", 300, 0);
+		// The train's inner doors stand as tall as a door, from the floor up, so that the rays of
+		// scp_173 hunting up to the player meet them.
+		foreach ((string name, float yaw) in new[] { ("door_train_in_01", 240f), ("door_train_in_02", 270f), ("door_train_in_03", 300f) })
+			Door(name, yaw, 0).GetComponent<BoxCollider>().size = new Vector3(0.8f, 2.8f, 1.4f);
 		trains_doors trainDoor = Door("train_door_01", 330, 0, true);
 		trainDoor.gameObject.AddComponent<NavMeshObstacle>();
 		trainDoor.GetComponent<ActiveObject>().activationType = ActiveObject.ActivationType.OpenDoor;
@@ -385,6 +386,8 @@ public static class Level
 		pics.text = pics.text_book.GetComponent<Text>();
 		pics.secret_door = Make("secret_door", null, Spawn + new Vector3(0, 0, -10), typeof(trains_doors), typeof(Animator), typeof(AudioSource));
 		pics.secret_door.GetComponent<trains_doors>().alternative = true;
+		pics.secret_door.GetComponent<trains_doors>().opened = Clip("door_open");
+		pics.secret_door.GetComponent<trains_doors>().close = Clip("door_close");
 
 		// The death screen: the lives, the menu and continue buttons with their labels.
 		GameObject death = Ui("DeathScreen", hud, 0, 0, 1280, 720, typeof(Image));
@@ -420,6 +423,9 @@ public static class Level
 		(caught.See, caught.fonMusic, caught.popitok) = (Clip("scream"), ui.fonMusic, lives);
 		(caught.MoveJoy, caught.invt, caught.take, caught.lights, caught.dead_spy, caught.menubtn, caught.continuue) = (joystick, inventoryBtn, actionBtn, lightBtn, death, menu, more);
 		ui.scp_173_g = creature;
+		HuntCatch hunt = creature.AddComponent<HuntCatch>();
+		hunt.scp = scp;
+		hunt.caught = caught;
 
 		// The checkpoints: the train level, its record cube, and the cube that closes the ghost door.
 		Box("checkpoint_floor", null, new Vector3(204.28f, 118.504f, 144.81f), new Vector3(20, 1, 20));

@@ -151,13 +151,18 @@ public class DangerTests
 		Assert.True(scp.enabled);
 	}
 
+	static void CaughtByScpA(Commands game)
+	{
+		Play.Object("Player").transform.position = Play.Object("scp_a").transform.position + new Vector3(0, 0.5f, 0);
+		game.Run("wait 0.04");
+	}
+
 	[Fact]
 	public void CatchesCostALifeAndContinueLastsWhileOneRemains()
 	{
 		Commands game = Play.Start();
 		game.Run("wait 0.1");
-		Play.Object("Player").transform.position = Play.Object("scp_a").transform.position + new Vector3(0, 0.5f, 0);
-		game.Run("wait 0.04");
+		CaughtByScpA(game);
 		Assert.Equal(4, Ui().live);
 		Assert.Equal("(4)", Play.Get<Text>("Lives").text);
 		Assert.True(Play.Object("DeathScreen").activeSelf);
@@ -169,8 +174,12 @@ public class DangerTests
 		game.Run("tap ContinueButton");
 		Assert.False(Play.Object("DeathScreen").activeSelf);
 		Assert.Equal(Level.Spawn, Play.Object("Player").transform.position);
+		Assert.Single(Play.Output.ToString().Split('\n'), l => l == "No ad network: the ad was not loaded");
+		game.Run("drag 700 300 1150 300 0.5");
+		game.Run("drag 300 300 300 400 1");
+		Assert.True(Vector3.Distance(Play.Object("Player").transform.position, Level.Spawn) > 1.5f);
 		Ui().live = 1;
-		Play.Get<scp_173_hiden>("hide").onDeadnow();
+		CaughtByScpA(game);
 		Assert.Equal("(0)", Play.Get<Text>("Lives").text);
 		Assert.True(Play.Object("MenuButton").activeSelf);
 		Assert.False(Play.Object("ContinueButton").activeSelf);
@@ -200,7 +209,7 @@ public class DangerTests
 		Assert.Equal(4, Ui().live);
 		Assert.False(scp.search_p);
 
-		Play.Get<scp_173_hiden>("hide").onDeadnow();
+		CaughtByScpA(game);
 		game.Run("tap MenuButton");
 		Assert.False(Play.Object("DeathScreen").activeSelf);
 		Assert.Equal(5, Ui().live);
@@ -209,17 +218,5 @@ public class DangerTests
 		Assert.Equal(new Vector3(204.28f, 120.004f, 144.81f), Play.Object("Player").transform.position);
 		Assert.Null(Play.Object("cube_close_door_train"));
 		Assert.True(Play.Object("load_lv_train").activeSelf);
-	}
-
-	[Fact]
-	public void AdRequestsAreAnsweredAndPlayGoesOn()
-	{
-		Commands game = Play.Start();
-		game.Run("wait 0.1");
-		Play.Get<scp_173_hiden>("hide").onDeadnow();
-		game.Run("tap ContinueButton");
-		Assert.Single(Play.Output.ToString().Split('\n'), l => l == "No ad network: the ad was not loaded");
-		game.Run("drag 300 300 300 400 1");
-		Assert.True(Vector3.Distance(Play.Object("Player").transform.position, Level.Spawn) > 1.5f);
 	}
 }

@@ -63,14 +63,10 @@ public class InventoryTests
 
 		Transform model = Play.Object("casket_ru/view/model").transform;
 		Quaternion start = model.rotation;
-		Host.SetTouches(new Touch { phase = TouchPhase.Began, position = new Vector2(940, 360) });
-		Host.Step(0.02f);
-		Host.SetTouches(new Touch { phase = TouchPhase.Moved, position = new Vector2(950, 360), deltaPosition = new Vector2(10, 0) });
-		Host.Step(0.02f);
-		Assert.Equal(340f, model.localEulerAngles.y, 2);
-		Host.SetTouches(new Touch { phase = TouchPhase.Ended, position = new Vector2(950, 360) });
-		Host.Step(0.02f);
-		Host.SetTouches();
+		game.Run("drag 940 360 950 360 0.1");
+		game.Run("show casket_ru/view/model");
+		Assert.Contains("model: shown, at (300.00, 0.00), rotation (0.00, 0.00, 0.00)", Play.Output.ToString());
+		game.Run("wait 0");
 		Assert.Equal(start.eulerAngles, model.rotation.eulerAngles);
 
 		game.Run("tap CloseInventory");
@@ -89,7 +85,7 @@ public class InventoryTests
 	public void RecordTriggersFillTheJournal()
 	{
 		Commands game = Play.Start();
-		game.Run("drag 300 300 200 300 2");
+		game.Run("drag 300 300 400 300 2");
 		Assert.True(Play.Object("RecordNotice").activeSelf);
 		Assert.Equal("Добавлена новая запись в журнал", Play.Get<Text>("RecordNotice").text);
 		Assert.Equal("book", Play.Get<AudioSource>("UI").oneShot.name);

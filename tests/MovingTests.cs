@@ -32,6 +32,7 @@ public class MovingTests
 		Assert.True(Play.Object("PlayerCamera").transform.localPosition.y < 0.6f);
 		game.Run("drag 700 100 700 500 0.5");
 		Assert.Equal(290f, player.eulerAngles.x, 2);
+		game.Run("wait 0");
 		Assert.Equal(-70f, player.GetComponent<ViewController>().spoty);
 	}
 

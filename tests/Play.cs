@@ -17,7 +17,10 @@ public static class Play
 	{
 		ViewController view = Get<ViewController>("Player");
 		for (float left = yaw - view.spot; System.Math.Abs(left) > 0.01f; left = yaw - view.spot)
+		{
 			game.Run(string.Format("drag 660 360 {0} 360 0.3", 660 + 10 * System.Math.Clamp(left, -60, 60)));
+			game.Run("wait 0");
+		}
 		if (System.Math.Abs(pitch - view.spoty) > 0.01f) game.Run(string.Format("drag 960 360 960 {0} 0.3", 360 - 10 * (pitch - view.spoty)));
 		game.Run("wait 0.04");
 	}

@@ -114,6 +114,10 @@ public class PuzzleTests
 		Assert.True(creature.kill);
 		Assert.False(creature.GetComponent<UnityEngine.AI.NavMeshAgent>().isStopped);
 		Assert.Equal(Play.Object("Player").transform.position, creature.GetComponent<UnityEngine.AI.NavMeshAgent>().destination);
+		game.Run("wait 16");
+		Assert.Equal("(4)", Play.Get<UnityEngine.UI.Text>("Lives").text);
+		Assert.True(Play.Object("DeathScreen").activeSelf);
+		Assert.Equal("train_open_door", Play.Get<Animator>("door_train_in_02").state);
 	}
 
 	[Fact]
@@ -146,6 +150,7 @@ public class PuzzleTests
 			Assert.False(Play.Object("SecretNotice").activeSelf);
 		}
 		Assert.Equal("train_open_door", Play.Get<Animator>("secret_door").state);
+		Assert.Equal("door_close", Play.Get<AudioSource>("secret_door").oneShot.name);
 	}
 
 	[Fact]
@@ -162,7 +167,7 @@ public class PuzzleTests
 		game.Run("drag 300 300 300 400 1");
 		Assert.NotEqual(exit, Play.Object("Player").transform.position);
 		game.Run("drag 700 300 1150 300 0.5");
-		Assert.Equal(165f, Play.Get<ViewController>("Player").spot, 2);
+		Assert.Equal(165f, Play.Object("Player").transform.eulerAngles.y, 2);
 		Assert.False(Play.Object("player_lab").activeSelf);
 		Assert.Null(Play.Object("MazeFloor"));
 		Assert.Null(Play.Object("box_zagadga_floor"));
