@@ -59,7 +59,8 @@ public static class Level
 	}
 
 	/// <summary>An item lying in the level, picked up by the action button.</summary>
-	static void Take(string name, Vector3 position, ItemTypes.InventoryItemType type, ItemTypes.InventoryItemType combine, ItemTypes.InventoryItemType result)
+	static void Take(string name, Vector3 position, ItemTypes.InventoryItemType type,
+		ItemTypes.InventoryItemType combine, ItemTypes.InventoryItemType result)
 	{
 		GameObject go = Box(name, null, position, new Vector3(0.5f, 0.4f, 0.2f), false, 8);
 		go.tag = "TakeObject";
@@ -151,7 +152,7 @@ public static class Level
 		GameObject inventoryBtn = UiButton("InventoryButton", hud, 560, 300, () => ui.OpenInventory());
 		GameObject lightBtn = UiButton("LightButton", hud, 560, 150, () => ui.LightFlairOn());
 
-		Walker(player, moveStick, viewField).moveJoystick = joystick.GetComponent<MoveJoystick>();
+		Walker(player, moveStick, viewField);
 
 		ViewController look = player.AddComponent<ViewController>();
 		look.viewJoystickObj = viewStick;
@@ -165,20 +166,15 @@ public static class Level
 		pointer.activeDistance = 3;
 		pointer.PlayerCam = cam.GetComponent<Camera>();
 		pointer.player = player;
-		pointer.moveJoystick = moveStick;
-		pointer.viewJoystick = viewStick;
 		pointer.inventoryBtn = inventoryBtn;
 		pointer.actionBtn = actionBtn;
 		pointer.lightBtn = lightBtn;
 
 		ui.player = player;
 		ui.pointer = crosshair;
-		ui.moveJoystick = moveStick;
-		ui.viewJoystick = viewStick;
 		ui.inventoryBtn = inventoryBtn;
 		ui.actionBtn = actionBtn;
 		ui.lightBtn = lightBtn;
-		ui.MoveJoy = joystick;
 		ui.fonar = flashlight;
 		ui.vok = view;
 		ui.Shagi = new[] { Clip("click_01"), Clip("click_02") };
@@ -200,7 +196,8 @@ public static class Level
 		registry.descriptionScrollBar = Ui("Scrollbar", journal.transform, 560, 0, 20, 400, typeof(Scrollbar));
 		journal.SetActive(false);
 		items.registryPage = journal;
-		items.iconPositions = Enumerable.Range(0, 8).Select(i => Ui("Slot" + i, inventory.transform, -500 + 110 * i, 250, 100, 100).transform).ToArray();
+		items.iconPositions = Enumerable.Range(0, 8)
+			.Select(i => Ui("Slot" + i, inventory.transform, -500 + 110 * i, 250, 100, 100).transform).ToArray();
 		items.activeGlow = Ui("Glow", inventory.transform, -500, 250, 110, 110, typeof(Image));
 		items.inventoryBtn = UiButton("InventoryPage", inventory.transform, -300, 320, () => items.ChangePage());
 		items.inventoryBtn.GetComponent<Button>().interactable = false;
@@ -209,20 +206,24 @@ public static class Level
 		inventory.SetActive(false);
 		pointer.inventoryControl = items;
 		ui.inventory = inventory;
-		ui.inventoryControl = items;
 		ui.close_int = items;
 		ui.open_inventory_sound = new[] { Clip("inventory_open"), Clip("inventory_close") };
 
 		// Just right of the cupboard, in a row along a 20-degree turn (the action button stays up while the
 		// crosshair slides off the cupboard onto them): two items that combine into a casket, then one
 		// that combines with nothing.
-		Take("book", Spawn + new Vector3(0.75f, 0.6f, 2.2f), ItemTypes.InventoryItemType.book, ItemTypes.InventoryItemType.scroll, ItemTypes.InventoryItemType.casket);
-		Take("scroll", Spawn + new Vector3(0.95f, 0.6f, 2.6f), ItemTypes.InventoryItemType.scroll, ItemTypes.InventoryItemType.book, ItemTypes.InventoryItemType.casket);
-		Take("key", Spawn + new Vector3(1.1f, 0.6f, 3f), ItemTypes.InventoryItemType.keyRoom, ItemTypes.InventoryItemType.none, ItemTypes.InventoryItemType.none);
+		Take("book", Spawn + new Vector3(0.75f, 0.6f, 2.2f), ItemTypes.InventoryItemType.book,
+			ItemTypes.InventoryItemType.scroll, ItemTypes.InventoryItemType.casket);
+		Take("scroll", Spawn + new Vector3(0.95f, 0.6f, 2.6f), ItemTypes.InventoryItemType.scroll,
+			ItemTypes.InventoryItemType.book, ItemTypes.InventoryItemType.casket);
+		Take("key", Spawn + new Vector3(1.1f, 0.6f, 3f), ItemTypes.InventoryItemType.keyRoom,
+			ItemTypes.InventoryItemType.none, ItemTypes.InventoryItemType.none);
 		// Further along the same line, the keys that the objects of the ring need.
-		ItemTypes.InventoryItemType[] keys = { ItemTypes.InventoryItemType.keyCasket, ItemTypes.InventoryItemType.train_key_101, ItemTypes.InventoryItemType.train_key_102, ItemTypes.InventoryItemType.train_key_103 };
+		ItemTypes.InventoryItemType[] keys = { ItemTypes.InventoryItemType.keyCasket, ItemTypes.InventoryItemType.train_key_101,
+			ItemTypes.InventoryItemType.train_key_102, ItemTypes.InventoryItemType.train_key_103 };
 		for (int i = 0; i < keys.Length; i++)
-			Take(keys[i].ToString(), Spawn + new Vector3(1.24f + 0.145f * i, 0.6f, 3.4f + 0.4f * i), keys[i], ItemTypes.InventoryItemType.none, ItemTypes.InventoryItemType.none);
+			Take(keys[i].ToString(), Spawn + new Vector3(1.24f + 0.145f * i, 0.6f, 3.4f + 0.4f * i), keys[i],
+				ItemTypes.InventoryItemType.none, ItemTypes.InventoryItemType.none);
 
 		// Two journal records to the right of the spawn, and the notice they show.
 		GameObject notice = Ui("RecordNotice", hud, 0, 200, 600, 60, typeof(Text));
@@ -307,8 +308,16 @@ public static class Level
 			pyatnashki_01 step = tile[i].AddComponent<pyatnashki_01>();
 			tile[i].GetComponent<Button>().onClick.AddListener(() => step.Step(0));
 		}
-		(tiles.one, tiles.two, tiles.three, tiles.four, tiles.five, tiles.six, tiles.seven, tiles.eight) = (tile[0], tile[1], tile[2], tile[3], tile[4], tile[5], tile[6], tile[7]);
-		foreach ((string name, float x, float y, float w, float h) in new[] { ("frame_top", 0f, 200f, 500f, 100f), ("frame_bottom", 0f, -200f, 500f, 100f), ("frame_left", -200f, 0f, 100f, 300f), ("frame_right", 200f, 0f, 100f, 300f) })
+		tiles.one = tile[0];
+		tiles.two = tile[1];
+		tiles.three = tile[2];
+		tiles.four = tile[3];
+		tiles.five = tile[4];
+		tiles.six = tile[5];
+		tiles.seven = tile[6];
+		tiles.eight = tile[7];
+		foreach ((string name, float x, float y, float w, float h) in new[] { ("frame_top", 0f, 200f, 500f, 100f),
+			("frame_bottom", 0f, -200f, 500f, 100f), ("frame_left", -200f, 0f, 100f, 300f), ("frame_right", 200f, 0f, 100f, 300f) })
 			Ui(name, board, x, y, w, h, typeof(BoxCollider)).GetComponent<BoxCollider>().size = new Vector3(w - 10, h - 10, 10);
 		UiButton("CasketBack", casket.transform, 0, 0, () => tiles.back()).transform.localScale = new Vector3(0.01f, 0.01f, 0.01f);
 		casket.SetActive(false);
@@ -345,22 +354,27 @@ public static class Level
 		GameObject mazeBack = UiButton("MazeBack", hud, 500, -300, () => { });
 		mazeBack.SetActive(false);
 		labirint box = null;
-		foreach (GameObject go in new[] { Ring("box_zagadga_floor", 120, 30), Box("maze_exit", maze.transform, new Vector3(0, 1.5f, 8), new Vector3(4, 2, 1), true) })
+		GameObject exit = Box("maze_exit", maze.transform, new Vector3(0, 1.5f, 8), new Vector3(4, 2, 1), true);
+		foreach (GameObject go in new[] { Ring("box_zagadga_floor", 120, 30), exit })
 		{
 			labirint l = go.AddComponent<labirint>();
 			box = box ?? l;
 			l.players = player;
 			l.player_lab = walker;
-			(l.invetBth, l.lightBth, l.activeBth, l.backBth) = (inventoryBtn, lightBtn, actionBtn, mazeBack);
+			l.invetBth = inventoryBtn;
+			l.lightBth = lightBtn;
+			l.activeBth = actionBtn;
+			l.backBth = mazeBack;
 			l.box_zagadka = Host.Find("box_zagadga_floor");
 			l.scene_lab = maze;
 			l.player_cam = pointer.PlayerCam;
-			(l.player_light, l.player_flash) = (view, flashlight);
+			l.player_light = view;
+			l.player_flash = flashlight;
 			l.inventoryControl = items;
 			l.ads = lang;
 		}
 		mazeBack.GetComponent<Button>().onClick.AddListener(() => box.goback());
-		Host.Find("maze_exit").AddComponent<ItemTypes>().itemType = ItemTypes.InventoryItemType.train_key_106;
+		exit.AddComponent<ItemTypes>().itemType = ItemTypes.InventoryItemType.train_key_106;
 
 		// The ladder and the grate, with their path points.
 		player.AddComponent<Animation>();
@@ -369,7 +383,8 @@ public static class Level
 			stremyanka climb = Ring(name, name == "stremyanka" ? 150 : 180, -30, typeof(stremyanka)).GetComponent<stremyanka>();
 			climb.Player_s = player;
 			climb.Player = player.transform;
-			climb.patch = new[] { Make("path_102", null, Spawn + new Vector3(5, 2, 5)).transform, Make("path_105", null, Spawn + new Vector3(-5, 2, 5)).transform };
+			Transform path102 = Make("path_102", null, Spawn + new Vector3(5, 2, 5)).transform;
+			climb.patch = new[] { path102, Make("path_105", null, Spawn + new Vector3(-5, 2, 5)).transform };
 		}
 
 		// The three pictures, the secret notice and the secret door.
@@ -400,7 +415,11 @@ public static class Level
 			Ui("label", b.transform, 0, 0, 120, 40, typeof(Text));
 			b.SetActive(false);
 		}
-		(ui.dead_spy, ui.menubtn, ui.continuue, ui.invt, ui.take, ui.lights) = (death, menu, more, inventoryBtn, actionBtn, lightBtn);
+		ui.dead_spy = death;
+		ui.menubtn = menu;
+		ui.continuue = more;
+		ui.invt = inventoryBtn;
+		ui.lights = lightBtn;
 
 		// The train, in its own frame: the creature scp_173 with its waypoints and its catch trigger.
 		Transform train = Make("train", null, new Vector3(120, 116, 143)).transform;
@@ -409,7 +428,8 @@ public static class Level
 		scp_173 scp = creature.AddComponent<scp_173>();
 		Set(scp, "agent", creature.GetComponent<NavMeshAgent>());
 		creature.GetComponent<NavMeshAgent>().speed = 2f;
-		scp.target = scp.target_now = Box("target", train, new Vector3(30, 4.08f, 1.55f), Vector3.one).transform;
+		scp.target = Box("target", train, new Vector3(30, 4.08f, 1.55f), Vector3.one).transform;
+		scp.target_now = scp.target;
 		scp.target2 = Box("target2", train, new Vector3(60, 4.08f, 1.55f), Vector3.one).transform;
 		scp.player = player.transform;
 		scp.Shagi = new[] { Clip("scp_steps"), Clip("scp_run") };
@@ -419,9 +439,21 @@ public static class Level
 		scp.hide = Box("hide", creature.transform, Vector3.zero, new Vector3(1.5f, 2, 1.5f), true);
 		scp.hide.GetComponent<Collider>().enabled = false;
 		scp_173_hiden caught = scp.hide.AddComponent<scp_173_hiden>();
-		(caught.scp_173, caught.playeer, caught.scp_173_g, caught.joymove, caught.live_now) = (creature.transform, player.transform, creature, player, ui);
-		(caught.See, caught.fonMusic, caught.popitok) = (Clip("scream"), ui.fonMusic, lives);
-		(caught.MoveJoy, caught.invt, caught.take, caught.lights, caught.dead_spy, caught.menubtn, caught.continuue) = (joystick, inventoryBtn, actionBtn, lightBtn, death, menu, more);
+		caught.scp_173 = creature.transform;
+		caught.playeer = player.transform;
+		caught.scp_173_g = creature;
+		caught.joymove = player;
+		caught.live_now = ui;
+		caught.See = Clip("scream");
+		caught.fonMusic = ui.fonMusic;
+		caught.popitok = lives;
+		caught.MoveJoy = joystick;
+		caught.invt = inventoryBtn;
+		caught.take = actionBtn;
+		caught.lights = lightBtn;
+		caught.dead_spy = death;
+		caught.menubtn = menu;
+		caught.continuue = more;
 		ui.scp_173_g = creature;
 		HuntCatch hunt = creature.AddComponent<HuntCatch>();
 		hunt.scp = scp;
@@ -435,14 +467,18 @@ public static class Level
 		ui.cube_record_train_01 = Host.Find("cube_record_train_01");
 		GameObject music = Make("Music", null, Vector3.zero, typeof(AudioSource));
 		music.GetComponent<AudioSource>().volume = 0.35f;
-		door_train_lock_2 lockDoor = Box("cube_close_door_train", null, Spawn + new Vector3(0, 0, -5), new Vector3(2, 3, 0.5f), true).AddComponent<door_train_lock_2>();
+		GameObject lockCube = Box("cube_close_door_train", null, Spawn + new Vector3(0, 0, -5), new Vector3(2, 3, 0.5f), true);
+		door_train_lock_2 lockDoor = lockCube.AddComponent<door_train_lock_2>();
 		ui.cube_close_door_train = lockDoor.gameObject;
 		lockDoor.fonMusic = music.GetComponent<AudioSource>();
 		lockDoor.desc = Make("ghost_desc", train, new Vector3(70, 6, 1.5f), typeof(TextMesh)).GetComponent<TextMesh>();
 		lockDoor.ActiveGhost = Make("ghost_train", null, Spawn + new Vector3(3, 0.6f, -5), typeof(BoxCollider), typeof(SpriteRenderer));
 		lockDoor.ActiveGhost.GetComponent<BoxCollider>().isTrigger = true;
 		ghot_train ghost = lockDoor.ActiveGhost.AddComponent<ghot_train>();
-		(ghost.Ghost, ghost.Ghost_P, ghost.CameraPlayer, ghost.fonMusic) = (ghost.gameObject, ghost.transform, cam.transform, lockDoor.fonMusic);
+		ghost.Ghost = ghost.gameObject;
+		ghost.Ghost_P = ghost.transform;
+		ghost.CameraPlayer = cam.transform;
+		ghost.fonMusic = lockDoor.fonMusic;
 		lockDoor.ActiveGhost.SetActive(false);
 
 		// The spider: it comes down its shaft beside the spawn once its time comes.
@@ -452,8 +488,23 @@ public static class Level
 		crawl.end = Make("spider_end", null, Spawn + new Vector3(1.5f, -121, 1.5f)).transform;
 		crawl.start_sp = Make("spider_start", null, Spawn + new Vector3(1.5f, 5.2f, 1.5f)).transform;
 		spider_see bite = Box("spider_see", spiderGo.transform, Vector3.zero, new Vector3(2.5f, 2.5f, 2.5f), true).AddComponent<spider_see>();
-		(bite.flashlight, bite.Spider, bite.spiders, bite.playeer, bite.Playeer_cam, bite.joymove, bite.live_now) = (flashlight, spiderGo, spiderGo.transform, player.transform, pointer.PlayerCam, player, ui);
-		(bite.MoveJoy, bite.invt, bite.take, bite.lights, bite.dead_spy, bite.menubtn, bite.conbtn, bite.See, bite.fonMusic, bite.popitok) = (joystick, inventoryBtn, actionBtn, lightBtn, death, menu, more, Clip("spider_see"), ui.fonMusic, lives);
+		bite.flashlight = flashlight;
+		bite.Spider = spiderGo;
+		bite.spiders = spiderGo.transform;
+		bite.playeer = player.transform;
+		bite.Playeer_cam = pointer.PlayerCam;
+		bite.joymove = player;
+		bite.live_now = ui;
+		bite.MoveJoy = joystick;
+		bite.invt = inventoryBtn;
+		bite.take = actionBtn;
+		bite.lights = lightBtn;
+		bite.dead_spy = death;
+		bite.menubtn = menu;
+		bite.conbtn = more;
+		bite.See = Clip("spider_see");
+		bite.fonMusic = ui.fonMusic;
+		bite.popitok = lives;
 		spiderGo.SetActive(false);
 		ui.spider = spiderGo;
 
@@ -463,7 +514,8 @@ public static class Level
 		scp_lestnica ladder = walkerLadder.AddComponent<scp_lestnica>();
 		Set(ladder, "agent", walkerLadder.GetComponent<NavMeshAgent>());
 		walkerLadder.GetComponent<NavMeshAgent>().speed = 0.7f;
-		ladder.target = ladder.target_now = Box("target", stairs, new Vector3(0, 0, 8), Vector3.one).transform;
+		ladder.target = Box("target", stairs, new Vector3(0, 0, 8), Vector3.one).transform;
+		ladder.target_now = ladder.target;
 		ladder.target2 = Box("target2", stairs, new Vector3(0, 0, -8), Vector3.one).transform;
 		Box("stairs_wall_n", stairs, new Vector3(0, 0, 12), new Vector3(40, 4, 1));
 		Box("stairs_wall_s", stairs, new Vector3(0, 0, -12), new Vector3(40, 4, 1));
@@ -478,10 +530,24 @@ public static class Level
 		Box("scp_a_floor", group, new Vector3(0, -0.5f, 19), new Vector3(8, 1, 44));
 		pathWalker.path = Enumerable.Range(0, 20).Select(i => Make("point_" + i, group, new Vector3(0, 1, 2 * i)).transform).ToArray();
 		scp_see sight = Box("scp_see", creatureA.transform, Vector3.zero, new Vector3(6, 3, 6), true).AddComponent<scp_see>();
-		(sight.scp, sight.playeer, sight.scp_tr) = (creatureA, player.transform, creatureA.transform);
+		sight.scp = creatureA;
 		scp_attack attack = Box("scp_attack", creatureA.transform, Vector3.zero, new Vector3(1.2f, 2, 1.2f), true).AddComponent<scp_attack>();
-		(attack.SCP, attack.spc_see, attack.spiders, attack.playeer, attack.joymove, attack.live_now) = (creatureA, sight.gameObject, creatureA.transform, player.transform, player, ui);
-		(attack.MoveJoy, attack.invt, attack.take, attack.lights, attack.dead_spy, attack.menubtn, attack.contbtn, attack.See, attack.fonMusic, attack.popitok) = (joystick, inventoryBtn, actionBtn, lightBtn, death, menu, more, Clip("scp_a_see"), ui.fonMusic, lives);
+		attack.SCP = creatureA;
+		attack.spc_see = sight.gameObject;
+		attack.spiders = creatureA.transform;
+		attack.playeer = player.transform;
+		attack.joymove = player;
+		attack.live_now = ui;
+		attack.MoveJoy = joystick;
+		attack.invt = inventoryBtn;
+		attack.take = actionBtn;
+		attack.lights = lightBtn;
+		attack.dead_spy = death;
+		attack.menubtn = menu;
+		attack.contbtn = more;
+		attack.See = Clip("scp_a_see");
+		attack.fonMusic = ui.fonMusic;
+		attack.popitok = lives;
 
 		// The lever panel's view: the needle carries the panel's script, and the levers call its
 		// SendMessage. At 29 the ghost door opens and the train's light comes on.
@@ -495,10 +561,15 @@ public static class Level
 			levers[i] = Make(lever, pointer.shit.transform, new Vector3(i - 2, -1, 0), typeof(Button));
 			levers[i].GetComponent<Button>().onClick.AddPersistentListener(needle, "SendMessage", lever);
 		}
-		(panel.b_01_a, panel.b_02_a, panel.b_03_a, panel.b_04_a, panel.b_05_a) = (levers[0], levers[1], levers[2], levers[3], levers[4]);
+		panel.b_01_a = levers[0];
+		panel.b_02_a = levers[1];
+		panel.b_03_a = levers[2];
+		panel.b_04_a = levers[3];
+		panel.b_05_a = levers[4];
 		panel.Door_open = Make("door_train_ghost", train, new Vector3(70, 4, 1.5f), typeof(Animator));
 		panel.door_text = Make("door_text", panel.Door_open.transform, new Vector3(0, 1.5f, 0), typeof(TextMesh)).GetComponent<TextMesh>();
-		(panel.menu, panel.continium) = (menu.transform.GetChild(0).GetComponent<Text>(), more.transform.GetChild(0).GetComponent<Text>());
+		panel.menu = menu.transform.GetChild(0).GetComponent<Text>();
+		panel.continium = more.transform.GetChild(0).GetComponent<Text>();
 		panel.claky = new[] { Clip("clack_01"), Clip("clack_02") };
 		panel.unlock = Clip("unlock");
 		panel.fonMusic = needle.GetComponent<AudioSource>();
@@ -531,14 +602,31 @@ public static class Level
 			pads[n] = UiButton("key" + n, keypad, -150 + 100 * (n % 4), 200 - 100 * (n / 4), () => phone.numbers(digit));
 			pads[n].AddComponent<Animator>();
 		}
-		(phone.but0, phone.but1, phone.but2, phone.but3, phone.but4, phone.but5) = (pads[0], pads[1], pads[2], pads[3], pads[4], pads[5]);
-		(phone.but6, phone.but7, phone.but8, phone.but9, phone.but11, phone.but12) = (pads[6], pads[7], pads[8], pads[9], pads[11], pads[12]);
-		GameObject[] lamps = Enumerable.Range(1, 7).Select(i => Make("en" + i, phone.transform, new Vector3(0.1f * i - 0.4f, 0.5f, 0), typeof(Renderer))).ToArray();
-		(phone.en1, phone.en2, phone.en3, phone.en4, phone.en5, phone.en6, phone.en7) = (lamps[0], lamps[1], lamps[2], lamps[3], lamps[4], lamps[5], lamps[6]);
-		(phone.off, phone.on) = (new Material { name = "lamp_off" }, new Material { name = "lamp_on" });
+		phone.but0 = pads[0];
+		phone.but1 = pads[1];
+		phone.but2 = pads[2];
+		phone.but3 = pads[3];
+		phone.but4 = pads[4];
+		phone.but5 = pads[5];
+		phone.but6 = pads[6];
+		phone.but7 = pads[7];
+		phone.but8 = pads[8];
+		phone.but9 = pads[9];
+		phone.but11 = pads[11];
+		phone.but12 = pads[12];
+		GameObject[] lamps = Enumerable.Range(1, 7).Select(i => Make("en" + i, phone.transform,
+			new Vector3(0.1f * i - 0.4f, 0.5f, 0), typeof(Renderer))).ToArray();
+		phone.en1 = lamps[0];
+		phone.en2 = lamps[1];
+		phone.en3 = lamps[2];
+		phone.en4 = lamps[3];
+		phone.en5 = lamps[4];
+		phone.en6 = lamps[5];
+		phone.en7 = lamps[6];
+		phone.off = new Material { name = "lamp_off" };
+		phone.on = new Material { name = "lamp_on" };
 		phone.numbs = new int[7];
 		phone.text = Ui("PhoneHint", keypad, 0, 280, 600, 60, typeof(Text)).GetComponent<Text>();
-		phone.text_book = phone.text.gameObject;
 		phone.opened = Make("phone_secret", phone.transform, Vector3.zero, typeof(Animator));
 		phone.chalk = Make("chalk", null, Spawn + new Vector3(3, 0, 3));
 		phone.scp173 = scp;
@@ -554,14 +642,16 @@ public static class Level
 		foreach ((string name, float z, bool on) in new[] { ("level_on", -7.8f, true), ("level_off", -10.4f, false) })
 		{
 			active_levels zone = Box(name, null, Spawn + new Vector3(0, 0, z), new Vector3(2, 3, 0.5f), true).AddComponent<active_levels>();
-			(zone.train, zone.train_loc) = (on, ui.load_lv_train);
+			zone.train = on;
+			zone.train_loc = ui.load_lv_train;
 		}
 		Box("who_player", null, Spawn + new Vector3(0, 0, -13), new Vector3(2, 3, 0.5f), true).AddComponent<who_player>();
 		Box("teleport", null, Spawn + new Vector3(0, -24, -18.2f), new Vector3(2, 52, 0.5f), true).AddComponent<teleport>().player = player.transform;
 		Box("teleport_floor", null, new Vector3(Spawn.x, 100.178f, Spawn.z - 18.2f), new Vector3(6, 1, 6));
 
-		// The ghost that shows at its spots in the train every 90 s.
-		ghost_train_shalit shalit = Box("ghost_shalit", train, new Vector3(8.06665f, 7.00063f, 1.79647f), Vector3.one, true).AddComponent<ghost_train_shalit>();
+		// The ghost that shows at its spots in the train every 90 s; it starts at none of them.
+		GameObject shalitBox = Box("ghost_shalit", train, new Vector3(0, 7.00063f, 1.79647f), Vector3.one, true);
+		ghost_train_shalit shalit = shalitBox.AddComponent<ghost_train_shalit>();
 		shalit.Ghost = shalit.gameObject.AddComponent<SpriteRenderer>();
 		shalit.Sound = shalit.gameObject.AddComponent<AudioSource>();
 

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>J6 to J11: what the action button does on the objects of the ring around the spawn.</summary>
+/// <summary>J6 to J10: what the action button does on the objects of the ring around the spawn (J11 is in PuzzleTests).</summary>
 public class ActionTests
 {
 	[Fact]
@@ -139,18 +139,5 @@ public class ActionTests
 		game.Turn(180, -30);
 		game.Run("tap ActionButton");
 		Assert.Equal("train_reshotka_02", Play.Get<Animation>("Player").played);
-	}
-
-	[Fact]
-	public void APictureCountsOnce()
-	{
-		Commands game = Play.Start();
-		game.Turn(60, -30);
-		game.Run("tap ActionButton");
-		Assert.Equal("Найден секрет 1/3", Play.Get<Text>("SecretNotice").text);
-		Assert.False(Play.Get<Collider>("picture_train_01").enabled);
-		Assert.Equal("horror", Play.Get<Renderer>("picture_train_01").material.name);
-		game.Run("tap ActionButton");
-		Assert.Equal("Найден секрет 1/3", Play.Get<Text>("SecretNotice").text);
 	}
 }

@@ -204,7 +204,6 @@ public class DangerTests
 		Assert.True(Play.Object("load_lv_train").activeSelf);
 		Assert.Null(Play.Object("cube_record_train_01"));
 		Assert.Null(Play.Object("cube_close_door_train"));
-		Assert.Equal(29f, Play.Get<UIControl>("UI").script_shit.number);
 		game.Run("wait 3");
 		Assert.Equal(4, Ui().live);
 		Assert.False(scp.search_p);

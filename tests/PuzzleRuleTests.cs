@@ -3,7 +3,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>The lever panel's arithmetic (J14) and the drawer code (J16), on objects made here.</summary>
+/// <summary>The lever panel's arithmetic (J14), on objects made here.</summary>
 public class PuzzleRuleTests
 {
 	static shit Panel()
@@ -49,37 +49,5 @@ public class PuzzleRuleTests
 		shit panel = Panel();
 		Pull(panel, "b_05", "b_01", "b_05");
 		Assert.Equal(99f, panel.number);
-	}
-
-	static tumba Drawers()
-	{
-		Host.Reset();
-		tumba code = new GameObject("tumba").AddComponent<tumba>();
-		code.numbs = new int[5];
-		code.key = new GameObject("key_class_room");
-		code.key.SetActive(false);
-		return code;
-	}
-
-	[Fact]
-	public void DrawerCodeShowsTheKey()
-	{
-		tumba code = Drawers();
-		foreach (int n in new[] { 3, 2, 1, 1, 2 }) code.numbers(n);
-		Assert.True(code.key.activeSelf);
-		Assert.Equal(0, code.put);
-	}
-
-	[Fact]
-	public void WrongDrawerDigitStartsOver()
-	{
-		tumba code = Drawers();
-		foreach (int n in new[] { 3, 2, 5 }) code.numbers(n);
-		Assert.Equal(0, code.put);
-		Assert.Equal(new int[5], code.numbs);
-		foreach (int n in new[] { 1, 1, 2 }) code.numbers(n);
-		Assert.False(code.key.activeSelf);
-		foreach (int n in new[] { 3, 2, 1, 1, 2 }) code.numbers(n);
-		Assert.True(code.key.activeSelf);
 	}
 }

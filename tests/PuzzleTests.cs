@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>J14 to J20, the puzzles, through the scene.</summary>
+/// <summary>J11 and J14 to J20, the pictures and the puzzles, through the scene.</summary>
 public class PuzzleTests
 {
 	[Fact]
@@ -143,7 +143,9 @@ public class PuzzleTests
 		{
 			game.Turn(30 + 30 * n, -30);
 			game.Run("tap ActionButton");
+			game.Run("tap ActionButton");
 			Assert.Equal("Найден секрет " + n + "/3", Play.Get<Text>("SecretNotice").text);
+			Assert.False(Play.Get<Collider>("picture_train_0" + n).enabled);
 			Assert.Equal("horror", Play.Get<AudioSource>("UI").oneShot.name);
 			Assert.Equal("horror", Play.Get<Renderer>("picture_train_0" + n).material.name);
 			game.Run("wait 5");

@@ -55,8 +55,6 @@ namespace UnityEngine
 		public int layer;
 		public Transform transform { get; private set; }
 
-		public GameObject() : this("New Game Object") { }
-
 		/// <summary>With RectTransform among the types the object gets a RectTransform, as UI objects do.</summary>
 		public GameObject(string name, params Type[] types)
 		{
@@ -125,7 +123,7 @@ namespace UnityEngine
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+		public string tag { get { return gameObject.tag; } }
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 		public bool CompareTag(string t) { return gameObject.CompareTag(t); }
 	}
@@ -147,12 +145,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class MonoBehaviour : Behaviour
-	{
-		public Coroutine StartCoroutine(IEnumerator routine) { return Scene.StartCoroutine(this, routine); }
-	}
-
-	public sealed class Coroutine { }
+	public class MonoBehaviour : Behaviour { }
 
 	public sealed class WaitForSeconds
 	{
@@ -169,7 +162,7 @@ namespace UnityEngine
 		public Quaternion localRotation { get; set; } = Quaternion.identity;
 		public Vector3 localScale { get; set; } = Vector3.one;
 
-		public Transform parent { get { return parentTransform; } set { SetParent(value); } }
+		public Transform parent { get { return parentTransform; } }
 
 		public Vector3 position
 		{
@@ -183,8 +176,8 @@ namespace UnityEngine
 			set { localRotation = parentTransform is null ? value : Quaternion.Inverse(parentTransform.rotation) * value; }
 		}
 
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
+		public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
+		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } }
 		public Vector3 lossyScale { get { return parentTransform is null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale); } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 

@@ -10,7 +10,6 @@ namespace UnityEngine
 	{
 		public Collider collider;
 		public float distance;
-		public Vector3 point;
 		public Transform transform { get { return collider == null ? null : collider.transform; } }
 	}
 
@@ -64,9 +63,8 @@ namespace UnityEngine
 
 	public class BoxCollider : Collider
 	{
-		public Vector3 center = Vector3.zero;
 		public Vector3 size = Vector3.one;
-		internal override Vector3 Center { get { return center; } }
+		internal override Vector3 Center { get { return Vector3.zero; } }
 		internal override Vector3 Size { get { return size; } }
 	}
 
@@ -154,7 +152,7 @@ namespace UnityEngine
 				if (c.Cast(origin, dir, out float d) && d <= best)
 				{
 					best = d;
-					hitInfo = new RaycastHit { collider = c, distance = d, point = origin + dir * d };
+					hitInfo = new RaycastHit { collider = c, distance = d };
 				}
 			}
 			return hitInfo.collider != null;

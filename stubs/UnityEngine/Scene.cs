@@ -103,11 +103,10 @@ namespace UnityEngine
 			}
 		}
 
-		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator body)
+		static void StartCoroutine(MonoBehaviour owner, IEnumerator body)
 		{
 			Routine r = new Routine { owner = owner, body = body };
 			if (Advance(r)) routines.Add(r);
-			return new Coroutine();
 		}
 
 		static bool Advance(Routine r)
