@@ -48,8 +48,8 @@ public class Commands
 	}
 
 	/// <summary>
-	/// One finger: down at a, moved to b over 0.2 s and held there until the seconds pass. It stays down
-	/// until the next wait, drag or tap lifts it, in the last frame of those seconds.
+	/// One finger: down at a, moved to b over 0.2 s and held there until the seconds pass, less the one
+	/// frame in which the next wait, drag or tap lifts it; until then it stays down.
 	/// </summary>
 	public void Drag(Vector2 a, Vector2 b, float seconds)
 	{
