@@ -69,10 +69,10 @@ public class ActiveItem : MonoBehaviour {
 	}
 
 	public void CloseFullView() {
-		inventoryControl.closeBtn.GetComponent<Button> ().interactable = true;
+		inventoryControl.closeBtn.GetComponent<Button> ().interactable = !inventoryControl.PickedItem;
 		fullViewBtn.GetComponent<Button> ().interactable = true;
 		model.SetActive (true);
-		inventoryControl.registryBtn.GetComponent<Button> ().interactable = true;
+		inventoryControl.registryBtn.GetComponent<Button> ().interactable = !inventoryControl.PickedItem;
 		inventory.GetComponent<InventoryControl> ().AllItemsEnable (true);
 		fullView.SetActive (false);
 	}

@@ -227,7 +227,8 @@ public class PointerController : MonoBehaviour
 				|| hitGameObject.CompareTag("ActiveObject") && hitGameObject.GetComponent<ActiveObject>().name == "door_106"
 				|| hitGameObject.CompareTag("ActiveObject") && hitGameObject.GetComponent<ActiveObject>().name == "door_train_in_01"
 				|| hitGameObject.CompareTag("ActiveObject") && hitGameObject.GetComponent<ActiveObject>().name == "door_train_in_02"
-				|| hitGameObject.CompareTag("ActiveObject") && hitGameObject.GetComponent<ActiveObject>().name == "door_train_in_03")
+				|| hitGameObject.CompareTag("ActiveObject") && hitGameObject.GetComponent<ActiveObject>().name == "door_train_in_03"
+				|| hitGameObject.CompareTag("ActiveObject") && hitGameObject.GetComponent<ActiveObject>().name == "train_door_01")
 				{
 					trains_doors script = hitGameObject.GetComponent<trains_doors>();
 					// locked_now blocks the door entirely; locked only tracks open versus closed

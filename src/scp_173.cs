@@ -69,15 +69,14 @@ public class scp_173 : MonoBehaviour
 
         waiting_s = true;
 
-        // Moving the transform of an enabled agent can be overridden by the agent's own position
-        // on the next update.
+        // The position is set while the agent is disabled, so the agent re-enables from this spot.
+        gameObject.GetComponent<NavMeshAgent>().enabled = false;
         this.gameObject.transform.localPosition = new Vector3(76.98f, 4.08f, 1.55f);
 
         if (!gameObject.GetComponent < NavMeshAgent>().enabled)
          {
 
-            // The agent must be enabled before isStopped is set, because it may have been disabled
-            // while hiding at a window.
+            // The agent must be enabled before isStopped is set.
             gameObject.GetComponent<NavMeshAgent>().enabled = true;
         }
 
@@ -406,7 +405,7 @@ public class scp_173 : MonoBehaviour
                     // If the ray hit nothing, hit keeps its data from an earlier frame; the
                     // collider null checks below do not guard against that stale data.
                     theDistance = hit.distance;
-                    if (hit.collider != null && hit.distance <= 1 && hit.collider.name == "target")
+                    if (hit.collider != null && hit.distance <= 1 && hit.collider.name == "target" && target != target2)
                     {
 
 
@@ -417,7 +416,7 @@ public class scp_173 : MonoBehaviour
                         fonMusic.Play();
                         Debug.Log(hit.collider.name);
                     }
-                    else if (hit.collider != null && hit.distance <= 1 && hit.collider.name == "target2")
+                    else if (hit.collider != null && hit.distance <= 1 && hit.collider.name == "target2" && target != target_now)
                     {
 
 

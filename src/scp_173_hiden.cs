@@ -23,10 +23,12 @@ public class scp_173_hiden : MonoBehaviour {
 	public bool back;
 	public Text popitok;
 	/// <summary>
-	/// Fires for any collider entering the trigger, so every overlap costs a life. Nothing here
-	/// stops a second entry from taking another.
+	/// Fires for the player entering the trigger and costs one life; the trigger is then switched
+	/// off until scp_173 turns it on again.
 	/// </summary>
 	void OnTriggerEnter(Collider other){
+		if (other.tag != "Player") return;
+		GetComponent<Collider>().enabled = false;
 		live_now.live -=1;
 		popitok.text = "(" + live_now.live.ToString() + ")";
 		// back picks the attack variant: true plays "Indle_Attack", false plays "Window_Attack"

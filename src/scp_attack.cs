@@ -29,11 +29,12 @@ public class scp_attack : MonoBehaviour {
 
 
     /// <summary>
-    /// Any collider entering costs one life. Movement, look input, the chase and the HUD are
+    /// The player entering costs one life. Movement, look input, the chase and the HUD are
     /// switched off and the death screen is shown.
     /// </summary>
     void OnTriggerEnter(Collider other)
     {
+        if (other.tag != "Player") return;
 
 
         Handheld.Vibrate();

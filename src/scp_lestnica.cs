@@ -77,12 +77,12 @@ public class scp_lestnica : MonoBehaviour
 			// Waypoints are matched by GameObject name: "target" switches the destination to
 			// target2, and "target2" switches it to target_now. Renaming those objects breaks the
 			// route.
-			if (hit.distance <= 5 && hit.collider.name == "target") {
+			if (hit.collider != null && hit.distance <= 5 && hit.collider.name == "target" && target != target2) {
 				target = target2;
 				agent.SetDestination (target2.position);
 				fonMusic.clip = Shagi [0];
 				fonMusic.Play ();
-			} else if (hit.distance <= 5 && hit.collider.name == "target2") {
+			} else if (hit.collider != null && hit.distance <= 5 && hit.collider.name == "target2" && target != target_now) {
 				target = target_now;
 				agent.SetDestination (target.position);
 				fonMusic.clip = Shagi [0];

@@ -36,6 +36,8 @@ public class ActionTests
 		Assert.Equal(ActiveObject.ActivationType.none, door.GetComponent<ActiveObject>().activationType);
 		Assert.Contains("Opened Door", Play.Output.ToString());
 		Assert.False(Play.Items().IsContainItem(ItemTypes.InventoryItemType.train_key_101));
+		game.Run("tap ActionButton");
+		Assert.Equal("train_open_door", door.GetComponent<Animator>().state);
 	}
 
 	[Fact]

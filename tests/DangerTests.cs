@@ -127,6 +127,11 @@ public class DangerTests
 		Assert.True(scp.search);
 		Assert.False(agent.isStopped);
 		Assert.Equal("Walking", scp.GetComponent<Animator>().state);
+
+		game = Play.Start();
+		Play.Object("scp_lestnica").transform.position += new Vector3(0, 3, 0);
+		game.Run("wait 1");
+		Assert.True(Play.Object("scp_lestnica").transform.position.z > 100.5f);
 	}
 
 	[Fact]
@@ -197,6 +202,12 @@ public class DangerTests
 		scp_173 scp = Play.Get<scp_173>("scp_173");
 		Play.Object("Player").transform.position = scp.transform.position + scp.transform.forward * 3 - new Vector3(0, 0.08f, 0);
 		game.Run("wait 2");
+		Assert.Equal(4, Ui().live);
+		Vector3 caught = Play.Object("Player").transform.position;
+		Play.Object("Player").transform.position = Level.Spawn;
+		game.Run("wait 0.04");
+		Play.Object("Player").transform.position = caught;
+		game.Run("wait 0.04");
 		Assert.Equal(4, Ui().live);
 		game.Run("tap ContinueButton");
 		game.Run("wait 0.04");
