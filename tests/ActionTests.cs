@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>J6 to J10: what the action button does on the objects of the ring around the spawn (J11 is in PuzzleTests).</summary>
+/// <summary>What the action button does on the objects of the ring around the spawn (the pictures are in PuzzleTests).</summary>
 public class ActionTests
 {
 	[Fact]

@@ -4,7 +4,7 @@ using UnityEngine.AI;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>J21 to J26: the flashlight, the spider, the creatures, death, continuing and ads.</summary>
+/// <summary>The flashlight, the spider, the creatures, death, continuing and ads.</summary>
 public class DangerTests
 {
 	static UIControl Ui() { return Play.Get<UIControl>("UI"); }

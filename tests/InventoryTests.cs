@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>J5 picking up, J12 the inventory and J13 the journal.</summary>
+/// <summary>Picking up, the inventory and the journal.</summary>
 public class InventoryTests
 {
 	[Fact]

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>J27 to J29: the level's triggers, what runs by itself and the HUD tools.</summary>
+/// <summary>The level's triggers, what runs by itself and the HUD tools.</summary>
 public class LevelTests
 {
 	static void Back(Commands game)

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>J1 to J4: walking, looking, the fixed joystick and the crosshair.</summary>
+/// <summary>Walking, looking, the fixed joystick and the crosshair.</summary>
 public class MovingTests
 {
 	[Fact]

@@ -3,7 +3,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>The lever panel's arithmetic (J14), on objects made here.</summary>
+/// <summary>The lever panel's arithmetic, on objects made here.</summary>
 public class PuzzleRuleTests
 {
 	static shit Panel()

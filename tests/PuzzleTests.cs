@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>J11 and J14 to J20, the pictures and the puzzles, through the scene.</summary>
+/// <summary>The pictures and the puzzles, through the scene.</summary>
 public class PuzzleTests
 {
 	[Fact]
