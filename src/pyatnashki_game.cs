@@ -21,9 +21,7 @@ public class pyatnashki_game : MonoBehaviour
     void OnTriggerExit(Collider theCollision)
     {
 
-        // The repeated GetComponent calls return the same collider, so this simply checks the
-        // other object's tag.
-        if (theCollision.GetComponent<Collider>().GetComponent<Collider>().tag == "pt")
+        if (theCollision.GetComponent<Collider>().tag == "pt")
         {
             Debug.Log("OUT");
         }
@@ -32,7 +30,7 @@ public class pyatnashki_game : MonoBehaviour
     void OnTriggerEnter(Collider theCollision)
     {
         
-        if (theCollision.GetComponent<Collider>().GetComponent<Collider>().tag == "pt")
+        if (theCollision.GetComponent<Collider>().tag == "pt")
         {
             // steps7 is tested before steps8, so while steps7 is non-zero a collision never rolls
             // back a steps8 loop.
