@@ -201,20 +201,20 @@ public class scp_173 : MonoBehaviour
             {
                 // Since && binds tighter than ||, this reads as: within 2 units and named one of
                 // the five doors.
-                if (hit.distance <= +2 && hit.collider.name == "door_106" || (hit.distance <= +2 && hit.collider.name == "door_train_in_01" || (hit.distance <= +2 && hit.collider.name == "door_train_in_02" || (hit.distance <= +2 && hit.collider.name == "door_train_in_03" || hit.distance <= +2 && hit.collider.name == "train_door_01"))))
+                if (hit.distance <= 2 && hit.collider.name == "door_106" || (hit.distance <= 2 && hit.collider.name == "door_train_in_01" || (hit.distance <= 2 && hit.collider.name == "door_train_in_02" || (hit.distance <= 2 && hit.collider.name == "door_train_in_03" || hit.distance <= 2 && hit.collider.name == "train_door_01"))))
                 {
 
                     // Assumes every door with these names carries a trains_doors component.
                     // Setting locked before opening_door makes each door open only once.
                     if (!hit.collider.GetComponent<trains_doors>().locked)
                     {
-                        if (hit.distance <= +2 && hit.collider.name == "door_106")
+                        if (hit.distance <= 2 && hit.collider.name == "door_106")
                         {
                             // Only these two doors carry a NavMeshObstacle that has to be disabled
                             // so the agent can path through them.
                             hit.collider.GetComponent<NavMeshObstacle>().enabled = false;
                         }
-                            else if (hit.distance <= +2 && hit.collider.name == "train_door_01")
+                            else if (hit.distance <= 2 && hit.collider.name == "train_door_01")
                         {
                             hit.collider.GetComponent<NavMeshObstacle>().enabled = false;
                         }
@@ -383,7 +383,7 @@ public class scp_173 : MonoBehaviour
 
                     if (Physics.Raycast(transform.position, forward, out hit,Mathf.Infinity,layerMask))
                     {
-                        if (hit.distance <= +2 && hit.collider.name == "door_train_in_01" || (hit.distance <= +2 && hit.collider.name == "door_train_in_02" || (hit.distance <= +2 && hit.collider.name == "door_train_in_03" || hit.distance <= +2 && hit.collider.name == "door_train_enter")))
+                        if (hit.distance <= 2 && hit.collider.name == "door_train_in_01" || (hit.distance <= 2 && hit.collider.name == "door_train_in_02" || (hit.distance <= 2 && hit.collider.name == "door_train_in_03" || hit.distance <= 2 && hit.collider.name == "door_train_enter")))
                         {
 
 
