@@ -87,10 +87,10 @@ public class ViewController : MonoBehaviour
 						} else if (sd <= -10) {
 							sd = -10;
 						}
-					} else if (sd >= 70) {
-						sd = 70;
-					} else if (sd <= -70) {
-						sd = -70;
+					} else if (sd >= viewConstraint) {
+						sd = viewConstraint;
+					} else if (sd <= -viewConstraint) {
+						sd = -viewConstraint;
 					}
 					b_01_q.eulerAngles = new Vector3 (sd, stickPosition.x + spot, 0);
 					transform.rotation = b_01_q;
@@ -179,10 +179,10 @@ public class ViewController : MonoBehaviour
 				} else if (spoty <= -10) {
 					spoty = -10;
 				}
-			} else if (spoty >= 70) {
-				spoty = 70;
-			} else if (spoty <= -70) {
-				spoty = -70;
+			} else if (spoty >= viewConstraint) {
+				spoty = viewConstraint;
+			} else if (spoty <= -viewConstraint) {
+				spoty = -viewConstraint;
 			}		
 			mayViewJoystick = false;
 			stickPosition = Vector2.zero;
@@ -202,10 +202,10 @@ public class ViewController : MonoBehaviour
 			} else if (spoty <= -10) {
 				spoty = -10;
 			}
-		} else if (spoty >= 70) {
-			spoty = 70;
-		} else if (spoty <= -70) {
-			spoty = -70;
+		} else if (spoty >= viewConstraint) {
+			spoty = viewConstraint;
+		} else if (spoty <= -viewConstraint) {
+			spoty = -viewConstraint;
 		}		
 		mayViewJoystick = false;
 		stickPosition = Vector2.zero;
