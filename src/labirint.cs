@@ -29,12 +29,9 @@ public class labirint : MonoBehaviour {
        
         // Any collider fires this. The item comes from the ItemTypes component on this object,
         // which must be present.
-        ItemTypes itemTypess = gameObject.GetComponent<ItemTypes>();
-        ItemTypes.InventoryItemType setItemTypes = itemTypess.itemType;
-        ItemTypes.InventoryItemType combineItems = itemTypess.combineItem;
-        ItemTypes.InventoryItemType resultItems = itemTypess.resultItem;
+        ItemTypes itemTypes = gameObject.GetComponent<ItemTypes>();
 
-        inventoryControl.AddInventoryItem(setItemTypes, combineItems, resultItems); // Метод с перечислениями для добавления в инвентарь предмета
+        inventoryControl.AddInventoryItem(itemTypes.itemType, itemTypes.combineItem, itemTypes.resultItem); // Метод с перечислениями для добавления в инвентарь предмета
         ads.adv_show_now();
         players.GetComponent<MoveController>().active_walk = true;
         players.GetComponent<MoveController>().enabled = true;

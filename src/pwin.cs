@@ -112,10 +112,7 @@ public class pwin : MonoBehaviour {
 																		// on this GameObject, not from the itemType field
 																		// above, so that component must exist.
 																		ItemTypes possibleResult = gameObject.GetComponent<ItemTypes>();
-																		ItemTypes.InventoryItemType foundItemType = possibleResult.itemType;
-																		ItemTypes.InventoryItemType combineItemType = possibleResult.combineItem;
-																		ItemTypes.InventoryItemType resultItemType = possibleResult.resultItem;
-																		inventoryControl.AddInventoryItem(foundItemType, combineItemType, resultItemType);
+																		inventoryControl.AddInventoryItem(possibleResult.itemType, possibleResult.combineItem, possibleResult.resultItem);
 																		Destroy (pyatnashki);
 																		fonMusic.clip = Take_key;
 																		fonMusic.PlayOneShot(fonMusic.clip, 25.0f);

@@ -280,16 +280,9 @@ public class telephone : MonoBehaviour
 			six_secret3 = false;
 			eleven_secret = false;
 			nine_secret = false;
-			ItemTypes s;
-			ItemTypes.InventoryItemType typ;
-			ItemTypes.InventoryItemType comb;
-			ItemTypes.InventoryItemType comb_2;
 			// The item to grant comes from the ItemTypes component on this same GameObject.
-			s = gameObject.GetComponent<ItemTypes>();
-			typ = s.itemType;
-			comb = s.combineItem;
-			comb_2 = s.resultItem;
-			inventoryControl.AddInventoryItem(typ, comb, comb_2);
+			ItemTypes s = gameObject.GetComponent<ItemTypes>();
+			inventoryControl.AddInventoryItem(s.itemType, s.combineItem, s.resultItem);
 			activ_secret = true;
 			put = 0;
 			numbs [0] = 0;

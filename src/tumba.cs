@@ -75,10 +75,7 @@ public class tumba : MonoBehaviour
         // second pickup.
         ItemTypes item = gameObject.GetComponent<ItemTypes>();
 
-        ItemTypes.InventoryItemType itemType = item.itemType;
-        ItemTypes.InventoryItemType combineItem = item.combineItem;
-        ItemTypes.InventoryItemType resultItem = item.resultItem;
-        inventoryControl.AddInventoryItem(itemType,combineItem,resultItem);
+        inventoryControl.AddInventoryItem(item.itemType,item.combineItem,item.resultItem);
 
         Destroy(gameObject); 
 
