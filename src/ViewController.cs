@@ -33,10 +33,10 @@ public class ViewController : MonoBehaviour
 		viewJoystickStick = viewJoystickObj.transform.GetChild(0).gameObject;
 		joystickImg = viewJoystickObj.GetComponent<Image>();
 		stickImg = viewJoystickStick.GetComponent<Image>();
-		b_01_q = transform.rotation;
+		viewRotation = transform.rotation;
 	}
 	public bool View_limit;
-	Quaternion b_01_q ;
+	Quaternion viewRotation ;
 	public float spot;
 	Quaternion b_01_y ;
 	public float spoty;
@@ -79,21 +79,21 @@ public class ViewController : MonoBehaviour
 					stickPosition.x = stickPosition.x * 10 * PlayerPrefs.GetFloat ("Speed_Views");
 					// Negated so that dragging upward gives a negative pitch.
 					stickPosition.y = -stickPosition.y * 10 * PlayerPrefs.GetFloat ("Speed_Views");
-					float sd = stickPosition.y + spoty;
+					float pitch = stickPosition.y + spoty;
 					// Pitch is limited to -10..30 with View_limit, otherwise to -70..70.
 					if (View_limit) {
-						if (sd >= 30) {
-							sd = 30;
-						} else if (sd <= -10) {
-							sd = -10;
+						if (pitch >= 30) {
+							pitch = 30;
+						} else if (pitch <= -10) {
+							pitch = -10;
 						}
-					} else if (sd >= viewConstraint) {
-						sd = viewConstraint;
-					} else if (sd <= -viewConstraint) {
-						sd = -viewConstraint;
+					} else if (pitch >= viewConstraint) {
+						pitch = viewConstraint;
+					} else if (pitch <= -viewConstraint) {
+						pitch = -viewConstraint;
 					}
-					b_01_q.eulerAngles = new Vector3 (sd, stickPosition.x + spot, 0);
-					transform.rotation = b_01_q;
+					viewRotation.eulerAngles = new Vector3 (pitch, stickPosition.x + spot, 0);
+					transform.rotation = viewRotation;
 					Quaternion q = transform.rotation;
 					q.eulerAngles = new Vector3 (q.eulerAngles.x, q.eulerAngles.y, 0);
 					// eulerAngles.x is always 0..360, so upward pitch shows as 347..360 and below.
