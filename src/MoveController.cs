@@ -19,7 +19,7 @@ public class MoveController : MonoBehaviour {
 	//Joystik move
 	public GameObject moveJoystickObj;
 	public GameObject vi;//Input field
-	private GameObject viewJoystickStick;
+	private GameObject moveJoystickStick;
 	private float x0Bg_move;
 	private float y0Bg_move;
 	private Vector2 stickPosition_move;
@@ -29,9 +29,9 @@ public class MoveController : MonoBehaviour {
 	private bool mayMoveJoystick;
 
 	void Start () {
-		viewJoystickStick = moveJoystickObj.transform.GetChild(0).gameObject;
+		moveJoystickStick = moveJoystickObj.transform.GetChild(0).gameObject;
 		joystickImg = moveJoystickObj.GetComponent<Image> ();
-		stickImg = viewJoystickStick.GetComponent<Image> ();
+		stickImg = moveJoystickStick.GetComponent<Image> ();
 		controller = GetComponent<CharacterController>();
 		controller.Move(Vector3.zero);
 	}
@@ -69,7 +69,7 @@ public class MoveController : MonoBehaviour {
 			// Clamps to the unit circle so diagonals move no faster than straight moves.
 			stickPosition_move = (stickPosition_move.magnitude > 1.0f)? stickPosition_move.normalized:stickPosition_move;
 			// The stick handle moves at most a third of the base size from the centre.
-			viewJoystickStick.GetComponent<Image> ().rectTransform.anchoredPosition = new Vector3 (stickPosition_move.x * (joystickImg.rectTransform.sizeDelta.x /3),stickPosition_move.y*(joystickImg.rectTransform.sizeDelta.y/3));
+			moveJoystickStick.GetComponent<Image> ().rectTransform.anchoredPosition = new Vector3 (stickPosition_move.x * (joystickImg.rectTransform.sizeDelta.x /3),stickPosition_move.y*(joystickImg.rectTransform.sizeDelta.y/3));
 		}
 		if (phase == TouchPhase.Ended || phase == TouchPhase.Canceled) {
 			stickImg.rectTransform.anchoredPosition = Vector2.zero;
