@@ -74,13 +74,13 @@ public class shit : MonoBehaviour
     /// <summary>
     /// Expects "b_01" to "b_05". Any other string still plays a click and runs the all-off check.
     /// </summary>
-    void SendMessage(string ok)
+    void SendMessage(string lever)
     {
         if (shit_active)
         {
             fonMusic.clip = claky[Random.Range(0, claky.Length)];
             fonMusic.PlayOneShot(fonMusic.clip, 100.5f);
-            if (ok == "b_01")
+            if (lever == "b_01")
             {
                 if (b_01 == true)
                 {
@@ -130,7 +130,7 @@ public class shit : MonoBehaviour
                 }
             }
 
-            else if (ok == "b_02")
+            else if (lever == "b_02")
             {
                 if (b_02 == true)
                 {
@@ -176,7 +176,7 @@ public class shit : MonoBehaviour
                 }
             }
 
-            else if (ok == "b_03")
+            else if (lever == "b_03")
             {
                 if (b_03 == true)
                 {
@@ -221,7 +221,7 @@ public class shit : MonoBehaviour
                 }
             }
 
-            else if (ok == "b_04")
+            else if (lever == "b_04")
             {
                 if (b_04 == true)
                 {
@@ -267,7 +267,7 @@ public class shit : MonoBehaviour
             }
 
 
-            else if (ok == "b_05")
+            else if (lever == "b_05")
             {
                 if (b_05 == true)
                 {
@@ -349,15 +349,15 @@ public class shit : MonoBehaviour
             if (number >= 1 && number <= 99)
             {
 
-                Quaternion a_01_r = Strelka.transform.rotation;
-                a_01_r.eulerAngles = new Vector3(number - 50, number2, 0f);
-                transform.rotation = a_01_r;
+                Quaternion strelka_r = Strelka.transform.rotation;
+                strelka_r.eulerAngles = new Vector3(number - 50, number2, 0f);
+                transform.rotation = strelka_r;
             }
             else
             {
-                Quaternion a_01_r = Strelka.transform.rotation;
-                a_01_r.eulerAngles = new Vector3(-60f, number2, 0f);
-                transform.rotation = a_01_r;
+                Quaternion strelka_r = Strelka.transform.rotation;
+                strelka_r.eulerAngles = new Vector3(-60f, number2, 0f);
+                transform.rotation = strelka_r;
             }
         }
     }
