@@ -30,11 +30,11 @@ public class scp_a : MonoBehaviour
         // Seconds since the last floor jump.
         next_level += Time.deltaTime *1f;
 
-        float next_600 = Mathf.RoundToInt(next_level);
+        float next_level_round = Mathf.RoundToInt(next_level);
 
         // The rounded value reaches 35 from 34.5 s on, so a jump happens about 34.5 s after each
         // reset.
-        if (next_600 == 35)
+        if (next_level_round == 35)
         {
             // The integer overload excludes 8, so each value from 1 to 7 picks a floor and every
             // branch resets the timer.
