@@ -272,7 +272,7 @@ public class InventoryControl : MonoBehaviour {
 			registryPage.SetActive (false);
 			helpTips.SetActive (true);
 			// The glow appears only if there is an item to highlight.
-			activeGlow.SetActive (inventoryItems.Count != 0 ? true : false);
+			activeGlow.SetActive (inventoryItems.Count != 0);
 			inventoryBtn.GetComponent<Button> ().interactable = false;
 			registryBtn.GetComponent<Button> ().interactable = true;
 		}
