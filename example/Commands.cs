@@ -1,4 +1,4 @@
-// The console host's commands: wait, drag, tap and show, one a line, as DESIGN.md describes them.
+// The console host's commands: wait, drag, tap and show, one a line, as the README describes them.
 using System;
 using System.Globalization;
 using System.IO;
